@@ -1,0 +1,164 @@
+using System;
+using System.Data;
+
+namespace DMSForms
+{
+    /// <summary>
+    /// Builds SQL text for copying DataTable rows into tables with the same name and the same
+    /// columns. Values are inlined as literals, not passed as parameters.
+    /// </summary>
+    class FunArch
+    {
+        /// <summary>
+        /// Budowanie polecenia select z warunkami na klucz główny
+        /// </summary>
+        /// <param name="par_tab">Obiekt tabeli</param>
+        /// <param name="par_wiersz">Obiekt wiersza</param>
+        /// <param name="par_colpk">Nazwy kolumn w wierszu rozdzielone przecinkami i spacjami</param>
+        /// <returns>Polecenie select</returns>
+        public static string CreateExistsTbCmd(DataTable par_tab, DataRow par_wiersz, string par_colpk)
+        {
+            // The table name is taken from DataTable.TableName and is inserted without quoting.
+            string polecenie = "SELECT * FROM " + par_tab.TableName;
+            polecenie += UtworzWarunekTbPK(par_tab, par_wiersz, par_colpk);
+            return polecenie;
+        }
+
+        /// <summary>
+        /// Budowanie polecenia insert
+        /// </summary>
+        /// <param name="par_tab">Obiekt tabeli</param>
+        /// <param name="par_wiersz">Obiekt wiersza</param>
+        /// <param name="par_colpk">Nazwy kolumn w wierszu rozdzielone przecinkami i spacjami</param>
+        /// <returns>Polecenie insert</returns>
+        public static string CreateInsertTbCmd(DataTable par_tab, DataRow par_wiersz, string par_colpk)
+        {
+            // Both lists follow the Columns order, so each field lines up with its value by
+            // position.
+            string polecenie = "INSERT INTO " + par_tab.TableName + "({pola}) VALUES ({wartosci})";
+            string pola = UtworzPola(par_tab);
+            string wartosci = UtworzWartosci(par_tab, par_wiersz);
+            polecenie = polecenie.Replace("{pola}", pola);
+            polecenie = polecenie.Replace("{wartosci}", wartosci);
+            return polecenie;
+        }
+
+        /// <summary>
+        /// Budowanie polecenia sql z wszystkimi polami
+        /// </summary>
+        public static string BuildAllFieldsSQL(DataTable table)
+        {
+            string polecenie = "";
+            foreach (DataColumn column in table.Columns)
+            {
+                if (polecenie.Length > 0) polecenie += ", ";
+                polecenie += column.ColumnName;
+            }
+            return polecenie;
+        }
+
+        /// <summary>
+        /// Generuj warunek where dla klucza głównego (multi-pola)
+        /// </summary>
+        /// <param name="par_tab">Obiekt tabeli</param>
+        /// <param name="par_wiersz">Obiekt wiersza</param>
+        /// <param name="par_colpk">Nazwy kolumn w wierszu rozdzielone przecinkami i spacjami</param>
+        /// <returns>Warunek select</returns>
+        private static string UtworzWarunekTbPK(DataTable par_tab, DataRow par_wiersz, string par_colpk)
+        {
+            // Commas are added on both sides and all spaces removed, so a column is matched only
+            // as a whole name. Example: "Id, Rok" becomes ",Id,Rok,", which matches Id but not
+            // IdDok.
+            par_colpk = "," + par_colpk + ",";
+            par_colpk = par_colpk.Replace(" ", "");
+            string warunek = " WHERE ";
+            foreach (DataColumn col in par_tab.Columns)
+            {
+                if (par_colpk.IndexOf("," + col.ColumnName + ",") >= 0)
+                {
+                    warunek = warunek + col.ColumnName + " = ";
+
+                    // Only Char and String values are quoted, with each ' doubled. Example: O'Neil
+                    // becomes 'O''Neil'. Other types are written through Convert.ToString.
+                    if (col.DataType == System.Type.GetType("System.Char") | col.DataType == System.Type.GetType("System.String"))
+                        warunek = warunek + "\'" + par_wiersz[col.ColumnName].ToString().Replace("'", "''") + "\'";
+                    else
+                        warunek += System.Convert.ToString(par_wiersz[col.ColumnName]);
+
+                    warunek += " And ";
+                }
+            }
+            // Removes the trailing " And " (5 characters). At least one column must be named in
+            // par_colpk. Example: " WHERE Id = 5 And Kod = 'A'".
+            warunek = warunek.Substring(0, warunek.Length - 5);
+            return warunek;
+        }
+
+        /// <summary>
+        /// Generuj listę pól dla insert
+        /// </summary>
+        /// <param name="par_tab">Obiekt tabeli</param>
+        /// <returns>Lista pól</returns>
+        private static string UtworzPola(DataTable par_tab)
+        {
+            string pola = "";
+            foreach (DataColumn col in par_tab.Columns)
+            {
+                pola = pola + col.ColumnName + ",";
+            }
+
+            // Drops the trailing comma. The table must have at least one column.
+            pola = pola.Substring(0, pola.Length - 1);
+            return pola;
+        }
+
+        /// <summary>
+        /// Generuj listę wartosci dla insert
+        /// </summary>
+        /// <param name="par_tab">Obiekt tabeli</param>
+        /// <param name="par_wiersz">Obiekt wiersza</param>
+        /// <returns>Lista wartości</returns>
+        private static string UtworzWartosci(DataTable par_tab, DataRow par_wiersz)
+        {
+            string wartosci = "";
+            foreach (DataColumn col in par_tab.Columns)
+            {
+                if (col.DataType == System.Type.GetType("System.Char") | col.DataType == System.Type.GetType("System.String"))
+                {
+                    // Checks DBNull by ordinal, so nulls are written as the SQL keyword null,
+                    // unquoted, in every branch.
+                    if (par_wiersz.IsNull(col.Ordinal))
+                        wartosci += "null";
+                    else
+                        wartosci = wartosci + "\'" + par_wiersz[col.ColumnName].ToString().Replace("'", "''") + "\'";
+                }
+                else if (col.DataType == System.Type.GetType("System.Boolean"))
+                {
+                    if (par_wiersz.IsNull(col.Ordinal))
+                        wartosci += "null";
+                    else
+                        wartosci += System.Convert.ToInt32(par_wiersz[col.ColumnName]).ToString();
+                }
+                else if (col.DataType == System.Type.GetType("System.DateTime"))
+                {
+                    if (par_wiersz.IsNull(col.Ordinal))
+                        wartosci += "null";
+                    else
+                        wartosci = wartosci + "\'" + ((DateTime)par_wiersz[col.ColumnName]).ToString("s") + "\'";
+                }
+                else
+                {
+                    if (par_wiersz.IsNull(col.Ordinal))
+                        wartosci += "null";
+                    else
+                        wartosci += par_wiersz[col.ColumnName].ToString();
+                }
+
+                wartosci += ",";
+            }
+            // Drops the comma added after the last value.
+            wartosci = wartosci.Substring(0, wartosci.Length - 1);
+            return wartosci;
+        }
+    }
+}

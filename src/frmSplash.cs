@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+using System.Drawing.Imaging;
+
+using DMSKernel;
+using DMSLib;
+
+namespace DMSForms {
+	public partial class frmSplash : Form {
+		/// <summary>
+		/// Borderless, screen-centred splash with no taskbar button, styled entirely by the
+		/// designer.
+		/// </summary>
+		public frmSplash() {
+			InitializeComponent();
+		}
+	}
+}
