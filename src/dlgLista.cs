@@ -6,8 +6,6 @@ using System.Data.SqlServerCe;
 using Microsoft.Win32; 
 using System.IO;
 
-using DMSKernel;
-using DMSLib;
 
 namespace DMSForms {
 	public partial class dlgLista : Form {

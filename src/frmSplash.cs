@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 
-using DMSKernel;
-using DMSLib;
 
 namespace DMSForms {
 	public partial class frmSplash : Form {
