@@ -21,6 +21,7 @@ namespace DMSForms
             splash.Update();
 
             ParProg.OdczytStart();
+            ParBaza.OdczytStart();
             ParProg.OdczytDokument();
             ParProg.OdczytRaport();
 

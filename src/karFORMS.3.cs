@@ -671,7 +671,7 @@ namespace DMSForms
 		{
 			if (par_obieg == 0)
 			{
-				string cSql = "SELECT user_id_wpr, user_id_wim FROM for_dokumenty WHERE for_id = " + par_forid.ToString();
+				string cSql = "SELECT user_id_wim, user_id_wpr FROM for_dokumenty WHERE for_id = " + par_forid.ToString();
 				int iUserIdWpisu = 0;
 				int iUserIdWImieniu = FunBaza.ExecuteSelectInt2(cSql, 0, 0, ref iUserIdWpisu);
 				// The line is shown only when both ids are set and differ. The name shown is that

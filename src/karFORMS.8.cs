@@ -111,7 +111,7 @@ namespace DMSForms
                         inte_obiegsq = FunBaza.ExecuteSelectIntInTrans(s_sql, 0, par_con, par_trans);
 
                         // przegladnięcie user_id najmlodszego bez wpisu ma
-                        s_sql = "SELECT user_id, user_grupa_id FROM for_dokumenty_obieg WHERE for_id = " + par_forid.ToString() + " And etap_lp = " + inte_obiegsq.ToString();
+                        s_sql = "SELECT user_grupa_id, user_id FROM for_dokumenty_obieg WHERE for_id = " + par_forid.ToString() + " And etap_lp = " + inte_obiegsq.ToString();
                         int inte_iduser = 0;
                         // The group id is returned and the user id comes back through the ref; the
                         // default 0 for both means a missing row never takes the branch below,

@@ -11,10 +11,11 @@ namespace System.Data.OleDb
     {
         public static string Rewrite(string sql)
         {
-            // String literals are set aside as \u0001n\u0002 while the rules run.
+            // String literals are set aside as \u0001n\u0002 while the rules run; -- comments go.
             var literals = new List<string>();
-            string s = Regex.Replace(sql, "'(?:[^']|'')*'", m =>
+            string s = Regex.Replace(sql, "'(?:[^']|'')*'|--[^\n]*", m =>
             {
+                if (m.Value.StartsWith("--")) return "";
                 literals.Add(m.Value);
                 return "\u0001" + (literals.Count - 1) + "\u0002";
             });

@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace DMSForms.Tests
+{
+    /// <summary>
+    /// Odpowiada na okna modalne otwierane przez kod programu: komunikat (MessageBox) jest
+    /// zapisywany i zamykany przyciskiem Odpowiedz (lub pierwszym), każde inne okno dostaje
+    /// kolejną obsługę z listy.
+    /// </summary>
+    static class Okna
+    {
+        public static List<string> Komunikaty = new List<string>();
+        public static DialogResult Odpowiedz = DialogResult.OK;
+
+        public static void Obsluz(Action akcja, params Action<Form>[] obslugi)
+        {
+            Komunikaty.Clear();
+            int nr = 0;
+            Exception blad = null;
+            Form ostatni = null;
+            Timer zegar = new Timer { Interval = 50 };
+            zegar.Tick += (s, e) =>
+            {
+                if (ostatni != null && !ostatni.Visible)
+                    ostatni = null;
+                Form okno = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (okno == null || okno == ostatni)
+                    return;
+                ostatni = okno;
+                if (okno.GetType().Name == "MessageBoxForm")
+                {
+                    Komunikaty.Add((string)okno.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno));
+                    List<Button> przyciski = okno.Controls.OfType<Button>().ToList();
+                    (przyciski.FirstOrDefault(b => b.DialogResult == Odpowiedz) ?? przyciski[0]).PerformClick();
+                    return;
+                }
+                Action<Form> obsluga = nr < obslugi.Length ? obslugi[nr++] : null;
+                // Run outside the tick, so that a window the handler opens is answered too.
+                okno.BeginInvoke(new Action(() =>
+                {
+                    try
+                    {
+                        if (obsluga == null)
+                            throw new InvalidOperationException("Nieoczekiwane okno: " + okno.Text);
+                        obsluga(okno);
+                    }
+                    catch (Exception ex)
+                    {
+                        blad = blad ?? ex;
+                        okno.DialogResult = DialogResult.Cancel;
+                    }
+                }));
+            };
+            zegar.Start();
+            try
+            {
+                akcja();
+            }
+            finally
+            {
+                zegar.Stop();
+                zegar.Dispose();
+                Odpowiedz = DialogResult.OK;
+            }
+            if (blad != null)
+                throw blad;
+        }
+
+        public static T Pole<T>(object obiekt, string nazwa)
+        {
+            return (T)obiekt.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obiekt);
+        }
+
+        public static void Wywolaj(object obiekt, string metoda, params object[] argumenty)
+        {
+            obiekt.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(obiekt, argumenty);
+        }
+    }
+}

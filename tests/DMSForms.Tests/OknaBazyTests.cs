@@ -1,0 +1,93 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace DMSForms.Tests
+{
+    public class OknaBazyTests : IClassFixture<Baza>
+    {
+        public OknaBazyTests(Baza baza)
+        {
+        }
+
+        [Fact]
+        public void ConnectionListSavesNewConnection()
+        {
+            string[] bazy = new string[0];
+            FunReg.BaseKeyEnum(ref bazy);
+            Okna.Obsluz(() => { using (dlgLista dlg = new dlgLista(ParBaza.BazaPolaczenie, 0, false)) dlg.ShowDialog(); },
+                okno =>
+                {
+                    Okna.Pole<Button>(okno, "butNowe").PerformClick();
+                    Okna.Pole<ComboBox>(okno, "cmbRodzaj").SelectedIndex = 1;
+                    Okna.Pole<TextBox>(okno, "txtBazaLokalizacja").Text = "127.0.0.1,5432";
+                    Okna.Pole<TextBox>(okno, "txtBazaNazwa").Text = "archiwum";
+                    Okna.Pole<TextBox>(okno, "txtBazaHaslo").Text = "postgres";
+                    Okna.Pole<Button>(okno, "butOK").PerformClick();
+                });
+
+            string rodzaj = "", lokalizacja = "", nazwa = "", login = "", haslo = "";
+            Assert.True(FunReg.BaseKeyReadLogin("Połączenie " + (bazy.Length + 1), ref rodzaj, ref lokalizacja, ref nazwa, ref login, ref haslo));
+            Assert.Equal(new[] { "express2008", "127.0.0.1,5432", "archiwum", "sa", "postgres" }, new[] { rodzaj, lokalizacja, nazwa, login, haslo });
+        }
+
+        [Fact]
+        public void RegisterIsSavedWithItsDocumentTypesAndNumbering()
+        {
+            FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty (dok_id, nazwa, grupa_id) VALUES (1, 'Faktura', 0)");
+            FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty (dok_id, nazwa, grupa_id) VALUES (2, 'Pismo', 0)");
+            FunBaza.ExecuteNonQuery("INSERT INTO for_rejestry (rej_id, nazwa, grupa_id, modyfikacja) VALUES (1, 'Nowy rejestr', 0, 'MA')");
+
+            Okna.Obsluz(() => { using (dlgWlasRejestr dlg = new dlgWlasRejestr(1, "Nowy rejestr")) dlg.ShowDialog(); },
+                okno =>
+                {
+                    Okna.Pole<Button>(okno, "butZapisz").PerformClick();
+                    Assert.Equal(new[] { "Wprowadź symbol rejestru. Symbol może być używany przy tworzeniu numeru rejestru." }, Okna.Komunikaty);
+                    Okna.Pole<TextBox>(okno, "txtsymbol").Text = "FV";
+                    Okna.Pole<ComboBox>(okno, "cmbsklad1").Text = "Numer[4]";
+                    Okna.Pole<ComboBox>(okno, "cmbsklad2").Text = "Rok[4]";
+                    CheckedListBox lstdok = Okna.Pole<CheckedListBox>(okno, "lstdok");
+                    lstdok.SetItemChecked(lstdok.FindStringExact(" / Pismo"), true);
+                    Okna.Pole<Button>(okno, "butZapisz").PerformClick();
+                });
+
+            var reader = FunBaza.ExecuteReader("SELECT * FROM for_rejestry WHERE rej_id = 1");
+            Assert.True(reader.Read());
+            Assert.Equal("FV", reader["symbol"]);
+            Assert.Equal("2", reader["dokumenty"]);
+            Assert.Equal("Numer[4]/Rok[4]", reader["numer_szablon"]);
+            Assert.Equal("N", reader["numer_zerowanie"]);
+            reader.Close();
+        }
+
+        [Fact]
+        public void DictionaryGroupIsAddedEditedAndDeleted()
+        {
+            sloSLOWNIK slo = new sloSLOWNIK("slo_kontrahenci_grupy");
+            slo.Show();
+            DataGridView grid = Okna.Pole<DataGridView>(slo, "gridSlo");
+
+            Okna.Wywolaj(slo, "butDodaj_Click", null, null);
+            Wpisz(grid, "Hurtownie");
+            Okna.Wywolaj(slo, "butOK_Click", null, null);
+            Assert.Equal("Hurtownie", FunBaza.ExecuteSelectStr("SELECT nazwa FROM slo_kontrahenci_grupy WHERE grupa_id = 1", ""));
+
+            grid.CurrentCell = grid.Rows[0].Cells["nazwa"];
+            Wpisz(grid, "Hurtownie krajowe");
+            Okna.Wywolaj(slo, "butOK_Click", null, null);
+            Assert.Equal("Hurtownie krajowe", FunBaza.ExecuteSelectStr("SELECT nazwa FROM slo_kontrahenci_grupy WHERE grupa_id = 1", ""));
+
+            grid.Rows[0].Selected = true;
+            Okna.Wywolaj(slo, "butUsun_Click", null, null);
+            Okna.Wywolaj(slo, "butOK_Click", null, null);
+            Assert.Equal(0, grid.Rows.Count);
+            Assert.False(FunBaza.Exists("SELECT * FROM slo_kontrahenci_grupy"));
+            slo.Close();
+        }
+
+        private static void Wpisz(DataGridView grid, string tekst)
+        {
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = tekst;
+        }
+    }
+}
