@@ -944,6 +944,7 @@ namespace DMSForms {
         /// page height before any content.
         /// </summary>
         public static void RaportNaglowek(string par_rodzaj, int strona, PrintPageEventArgs e, PdfSharp.Drawing.XGraphics gfx) {
+            pdfGraphics = e.Graphics;
             wsp_y = e.MarginBounds.Top;
             wys_strony = e.MarginBounds.Height;
             // "brak" prints no header; "pierwsza" prints it only on page 1. wys_naglowek is set
@@ -1196,7 +1197,8 @@ namespace DMSForms {
                 var cell = new DataGridViewComboBoxCell();
                 string[] tab = par_lista.Split(';');
                 cell.Items.AddRange(tab);
-                grid.Rows[i - 1].Cells[2] = cell;
+                // RemoveAt + Insert: under Mono the Cells[] setter inserts instead of replacing.
+                grid.Rows[i - 1].Cells.RemoveAt(2); grid.Rows[i - 1].Cells.Insert(2, cell);
                 if (tab.Length > 0)
                     grid.Rows[i - 1].Cells[2].Value = tab[0];
                 if (par_wartosc.Length > 0)
@@ -1204,7 +1206,7 @@ namespace DMSForms {
                 if (pooo.Length > 0) grid.Rows[i - 1].Cells[2].Value = pooo;
             } else if (par_typ == "Tak/Nie") {
                 var cell = new DataGridViewCheckBoxCell();
-                grid.Rows[i - 1].Cells[2] = cell;
+                grid.Rows[i - 1].Cells.RemoveAt(2); grid.Rows[i - 1].Cells.Insert(2, cell);
                 grid.Rows[i - 1].Cells[2].Value = false;
                 if (par_lista == "Tak" | par_wartosc == "Tak")
                     grid.Rows[i - 1].Cells[2].Value = true;
@@ -1277,18 +1279,18 @@ namespace DMSForms {
             int margin = 1;
             rect.X += margin;
             rect.Width -= 2 * margin;
-            var options = new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Always);
+            var options = new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.EmbedCompleteFontFile);
             // The PDF font is 3 points larger than the screen font and always regular, and is
             // embedded with Unicode encoding.
-            var pdfDrawfont = new PdfSharp.Drawing.XFont(font.Name, (font.SizeInPoints + 3), PdfSharp.Drawing.XFontStyle.Regular, options);
+            var pdfDrawfont = new PdfSharp.Drawing.XFont(font.Name, (font.SizeInPoints + 3), PdfSharp.Drawing.XFontStyleEx.Regular, options);
             if (format.Alignment == StringAlignment.Far) {
                 var txtfrm = new PdfSharp.Drawing.Layout.XTextFormatter(gfx);
                 txtfrm.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Right;
-                txtfrm.DrawString(linia_text, pdfDrawfont, new PdfSharp.Drawing.XSolidBrush(brush.Color), new PdfSharp.Drawing.XRect((RectangleF)rect), PdfSharp.Drawing.XStringFormats.TopLeft);
+                txtfrm.DrawString(linia_text, pdfDrawfont, new PdfSharp.Drawing.XSolidBrush(pdfColor(brush.Color)), pdfRect(rect), PdfSharp.Drawing.XStringFormats.TopLeft);
             } else if (format.Alignment == StringAlignment.Center) {
                 var txtfrm = new PdfSharp.Drawing.Layout.XTextFormatter(gfx);
                 txtfrm.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Center;
-                txtfrm.DrawString(linia_text, pdfDrawfont, new PdfSharp.Drawing.XSolidBrush(brush.Color), new PdfSharp.Drawing.XRect((RectangleF)rect), PdfSharp.Drawing.XStringFormats.TopLeft);
+                txtfrm.DrawString(linia_text, pdfDrawfont, new PdfSharp.Drawing.XSolidBrush(pdfColor(brush.Color)), pdfRect(rect), PdfSharp.Drawing.XStringFormats.TopLeft);
             } else {
                 int drln = 0, drys = 0;
                 // Left-aligned text is wrapped by hand: each pass measures how much fits in one
@@ -1296,9 +1298,9 @@ namespace DMSForms {
                 // or the box runs out.
                 for (int i = rect.Y, n = rect.Y + rect.Height; linia_text.Length > 0 & i < n - 1; i += font.Height) {
                     Rectangle pk = new Rectangle(rect.X, rect.Y, rect.Width, font.Height);
-                    gfx.Graphics.MeasureString(linia_text, font, pk.Size, format, out drln, out drys);
+                    pdfGraphics.MeasureString(linia_text, font, pk.Size, format, out drln, out drys);
                     if (drln < linia_text.Length) drln = OstatniaSpacja(linia_text, drln);
-                    gfx.DrawString(linia_text.Substring(0, drln).Replace("\r\n", ""), pdfDrawfont, new PdfSharp.Drawing.XSolidBrush(brush.Color), new PdfSharp.Drawing.XRect((RectangleF)rect), PdfSharp.Drawing.XStringFormats.TopLeft);
+                    gfx.DrawString(linia_text.Substring(0, drln).Replace("\r\n", ""), pdfDrawfont, new PdfSharp.Drawing.XSolidBrush(pdfColor(brush.Color)), pdfRect(rect), PdfSharp.Drawing.XStringFormats.TopLeft);
                     linia_text = linia_text.Substring(drln).Trim();
                     rect.Y += pdfDrawfont.Height;
                 }
@@ -1327,31 +1329,51 @@ namespace DMSForms {
         }   //OstatniaSpacja
         private static void pdfDrawImage(PdfSharp.Drawing.XGraphics gfx, Image parImage, Rectangle rect) {
             if (gfx == null) { return; }
-            gfx.DrawImage((PdfSharp.Drawing.XImage)parImage, rect);
+            // PDFsharp 6 (Core) takes no GDI+ image: it goes through a PNG stream.
+            using (var ms = new System.IO.MemoryStream()) {
+                parImage.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                ms.Position = 0;
+                gfx.DrawImage(PdfSharp.Drawing.XImage.FromStream(ms), pdfRect(rect));
+            }
         }
         private static void pdfDrawRectangle(PdfSharp.Drawing.XGraphics gfx, Pen pn, Rectangle rect) {
             if (gfx == null) { return; }
-            gfx.DrawRectangle(pn, rect);
+            gfx.DrawRectangle(pdfPen(pn), pdfRect(rect));
         }
         private static void pdfFillRectangle(PdfSharp.Drawing.XGraphics gfx, SolidBrush br, Rectangle rect) {
-            if (gfx == null) { return; }
-            PdfSharp.Drawing.XPen pn = new PdfSharp.Drawing.XPen(br.Color, 1);
-            Point[] points = new Point[] {
-                new Point(rect.Left , rect.Top), new Point(rect.Right, rect.Top),
-                new Point(rect.Right, rect.Bottom), new Point(rect.Left, rect.Bottom) };
+            // A colour with alpha 0 (e.g. Color.FromName("")) draws nothing in GDI+; PDFsharp would
+            // fill it black.
+            if (gfx == null || br.Color.A == 0) { return; }
+            PdfSharp.Drawing.XPen pn = new PdfSharp.Drawing.XPen(pdfColor(br.Color), 1);
+            PdfSharp.Drawing.XPoint[] points = new PdfSharp.Drawing.XPoint[] {
+                new PdfSharp.Drawing.XPoint(rect.Left , rect.Top), new PdfSharp.Drawing.XPoint(rect.Right, rect.Top),
+                new PdfSharp.Drawing.XPoint(rect.Right, rect.Bottom), new PdfSharp.Drawing.XPoint(rect.Left, rect.Bottom) };
             // The fill is drawn as a polygon with a 1-unit outline in the same colour, which
             // matches the printer's fill plus border.
-            gfx.DrawPolygon(pn, br, points, PdfSharp.Drawing.XFillMode.Winding);
+            gfx.DrawPolygon(pn, new PdfSharp.Drawing.XSolidBrush(pdfColor(br.Color)), points, PdfSharp.Drawing.XFillMode.Winding);
         }
         private static void pdfDrawLine(PdfSharp.Drawing.XGraphics gfx, Pen pn, Point pocz, Point konc) {
             if (gfx == null) { return; }
-            gfx.DrawLine(pn, pocz, konc);
+            gfx.DrawLine(pdfPen(pn), pocz.X, pocz.Y, konc.X, konc.Y);
         }
         private static void pdfDrawLine(PdfSharp.Drawing.XGraphics gfx, Pen pn, int x1, int y1, int x2, int y2) {
             if (gfx == null) { return; }
             Point punkt1 = new Point(x1, y1), punkt2 = new Point(x2, y2);
-            gfx.DrawLine(pn, punkt1, punkt2);
+            gfx.DrawLine(pdfPen(pn), punkt1.X, punkt1.Y, punkt2.X, punkt2.Y);
         }   //pdfDrawLine
+        // PDFsharp 6 has no conversions from System.Drawing: colour, rectangle and pen are converted here.
+        private static PdfSharp.Drawing.XColor pdfColor(Color kolor) {
+            return PdfSharp.Drawing.XColor.FromArgb(kolor.ToArgb());
+        }
+        private static PdfSharp.Drawing.XRect pdfRect(Rectangle rect) {
+            return new PdfSharp.Drawing.XRect(rect.X, rect.Y, rect.Width, rect.Height);
+        }
+        private static PdfSharp.Drawing.XPen pdfPen(Pen pn) {
+            PdfSharp.Drawing.XPen xpn = new PdfSharp.Drawing.XPen(pdfColor(pn.Color), pn.Width);
+            if (pn.DashStyle != System.Drawing.Drawing2D.DashStyle.Solid)
+                xpn.DashPattern = Array.ConvertAll(pn.DashPattern, d => (double)d);
+            return xpn;
+        }
         private static void ListyRange(int indeks) {
             // Grows the three per-element lists together so that every index up to indeks exists
             // in all of them; list_chardruk and list_charprzes are also indexed by column number,
@@ -1381,6 +1403,7 @@ namespace DMSForms {
 
 
         //--------------------------------------------------------------
+        private static Graphics pdfGraphics;   //grafika GDI+ strony: pomiar tekstu PDF (XGraphics nie ma już Graphics)
         public static int tabela_pad = 1;       //odstep od lini w tabelach
         public static int linie_szer = 1;
         public static Color linie_kolor = Color.DarkGray;
