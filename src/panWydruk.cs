@@ -96,6 +96,7 @@ namespace DMSForms
         {
             akt_parp = par_parp;
             Text = par_parp.raptytul;
+            dokWydruk.DocumentName = par_parp.raptytul;
             if (par_nowy || cmbSzablon.Items.Count == 0)
             {
                 gridParametry.Tag = null;
@@ -159,7 +160,6 @@ namespace DMSForms
 
         private void dokWydruk_BeginPrint(object sender, PrintEventArgs e)
         {
-            dokWydruk.DocumentName = akt_parp.raptytul;
             RaportStart();
         }
 

@@ -132,12 +132,31 @@ namespace CoolPrintPreview
         }
 
         /// <summary>
-        /// Wydruk dokumentu na drukarce jego ustawień (PrinterSettings).
+        /// Wydruk stron podglądu (obrazów) na drukarce dokumentu (PrinterSettings): wydruk jest
+        /// taki jak podgląd. Pod Mono (CUPS) tekst rysowany w prostokącie nie trafia na
+        /// drukarkę, obraz tak.
         /// </summary>
         public void Print()
         {
-            if (doc != null)
-                doc.Print();
+            if (doc == null)
+                return;
+            if (img.Count == 0)
+                RefreshPreview();
+            if (img.Count == 0)
+                return;
+            int strona = 0;
+            using (PrintDocument druk = new PrintDocument())
+            {
+                druk.DocumentName = doc.DocumentName;
+                druk.PrinterSettings = doc.PrinterSettings;
+                druk.DefaultPageSettings = doc.DefaultPageSettings;
+                druk.PrintPage += (s, e) =>
+                {
+                    e.Graphics.DrawImage(img[strona], e.PageBounds);
+                    e.HasMorePages = ++strona < img.Count;
+                };
+                druk.Print();
+            }
         }
 
         //**********************************************************************
