@@ -35,7 +35,8 @@ namespace DMSForms.Tests
                 {
                     Komunikaty.Add((string)okno.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno));
                     List<Button> przyciski = okno.Controls.OfType<Button>().ToList();
-                    (przyciski.FirstOrDefault(b => b.DialogResult == Odpowiedz) ?? przyciski[0]).PerformClick();
+                    // Mono's message box buttons carry no DialogResult: matched by text too.
+                    (przyciski.FirstOrDefault(b => b.DialogResult == Odpowiedz || b.Text.Replace("&", "") == Odpowiedz.ToString()) ?? przyciski[0]).PerformClick();
                     return;
                 }
                 Action<Form> obsluga = nr < obslugi.Length ? obslugi[nr++] : null;

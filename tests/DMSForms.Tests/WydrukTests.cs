@@ -92,6 +92,18 @@ namespace DMSForms.Tests
             string tresc = PdfTekst(wydruk.RaportDoPliku());
             Assert.Contains("Grupy dokumentów", tresc);
             Assert.Contains("Nazwa grupy", tresc);
+
+            // Wygląd okna zapamiętany (Tak) wraca w następnym oknie wydruku; Nie przywraca standard.
+            Okna.Wywolaj(wydruk, "mnuWidok_Click", Okna.Pole<ToolStripMenuItem>(wydruk, "mnuWidokDwie"), null);
+            Okna.Odpowiedz = DialogResult.Yes;
+            Okna.Obsluz(() => Okna.Wywolaj(wydruk, "butWyglad_Click", null, null));
+            Assert.True(ParProg.RapOknoUstaw);
+            wydruk.MdiParent.Close();
+            wydruk = Raport("Grupy dokumentów", "rapGRUPA", "SELECT * FROM slo_dokumenty_grupy");
+            Assert.Equal(ZoomMode.TwoPages, Okna.Pole<CoolPrintPreviewControl>(wydruk, "podglad").ZoomMode);
+            Okna.Odpowiedz = DialogResult.No;
+            Okna.Obsluz(() => Okna.Wywolaj(wydruk, "butWyglad_Click", null, null));
+            Assert.False(ParProg.RapOknoUstaw);
             wydruk.MdiParent.Close();
         }
 
