@@ -204,7 +204,7 @@ namespace DMSForms
                     if (ParProg.Windows7) dtp.FlatStyle = FlatStyle.Flat;
                     dtp.Items.AddRange(oItemsZm);
                     dtp.MaxDropDownItems = 12;
-                    grid.Rows[par_lp - 1].Cells[2] = dtp;
+                    grid.Rows[par_lp - 1].Cells.RemoveAt(2); grid.Rows[par_lp - 1].Cells.Insert(2, dtp);
                 }
 
                 if (par_forid > 0)
@@ -229,7 +229,7 @@ namespace DMSForms
                     var cell = new CalendarCell();
                     if (par_wartosc == "@AktualnaData")
                         cell.Value = DateTime.Now;
-                    grid.Rows[par_lp - 1].Cells[2] = cell;
+                    grid.Rows[par_lp - 1].Cells.RemoveAt(2); grid.Rows[par_lp - 1].Cells.Insert(2, cell);
                     grid.AutoResizeRow(par_lp - 1, DataGridViewAutoSizeRowMode.AllCellsExceptHeader);
                     grid.Rows[par_lp - 1].Height = grid.Rows[par_lp - 1].Height + 4;
                 }
@@ -275,7 +275,7 @@ namespace DMSForms
             else if (par_typ == "Tak/Nie")
             {
                 var bool1 = new DataGridViewCheckBoxCell();
-                grid.Rows[par_lp - 1].Cells[2] = bool1;
+                grid.Rows[par_lp - 1].Cells.RemoveAt(2); grid.Rows[par_lp - 1].Cells.Insert(2, bool1);
                 grid.Rows[par_lp - 1].Cells[2].Value = false;
                 // The checkbox is ticked when the template default or the saved value is exactly
                 // "Tak"; anything else gives false.
@@ -509,7 +509,7 @@ namespace DMSForms
                         #region Edycja decyzji u atrybutora
 
                         var dtp = new DataGridViewCheckBoxCell();
-                        gridPola.Rows[np - 1].Cells[2] = dtp;
+                        gridPola.Rows[np - 1].Cells.RemoveAt(2); gridPola.Rows[np - 1].Cells.Insert(2, dtp);
                         gridPola.Rows[np - 1].Cells[2].Value = false;
                         if (ptak == "True")
                             gridPola.Rows[np - 1].Cells[2].Value = true;

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Windows.Forms;
@@ -13,6 +14,269 @@ namespace DMSForms
 {
     public partial class karFORMS : Form
     {
+        /// <summary>
+        /// Okno rejestru dla węzła menu (parametry jak w UstawRejestr); lista dokumentów jest
+        /// wczytywana przez UstawRejestr, które okno główne wywołuje zaraz po Show.
+        /// </summary>
+        public karFORMS(Panel par_wczytaj, Panel par_panel, TreeView par_treemenu, int par_id, string par_tag, string par_nazwa, string par_sciezka,
+            string par_tag1, int par_id2, string par_tag2, string par_tag3, int par_status, string par_tip, string par_uprawnione)
+        {
+            InitializeComponent();
+            pan_wczytaj = par_wczytaj;
+            pan_panel = par_panel;
+            akt_treemenu = par_treemenu;
+
+            ExtensionMethods.DoubleBuffered(gridFORMS, true);
+            txtfiltr.Visible = false;
+            cmbznak.Visible = false;
+            FunSys.ToolboxSetStyle(toolFiltr);
+            FunSys.ToolboxSetStyle(toolKartoteka);
+            FunSys.ToolboxSetStyle(toolDokument);
+            butZastosuj.Visible = !ParBaza.UkryjZastosuj;
+            pboxPodglad.Tag = "";
+            // Szerokość karty dokumentu: nagłówek dokumentu z paskiem narzędzi.
+            szer_dokument = panNaglowek.Width + toolDokument.Width + 30;
+        }
+
+        #region ZmiennePrywatne...................................................
+        private ParametryDokumentu ParDok = new ParametryDokumentu();
+        private ParametryRejestru ParRej = new ParametryRejestru();
+        private ParametryFiltra akt_filtr;
+        private OleDbDataAdapter adapter;
+        private BindingSource bindFORMS;
+        private DataTable tablica;
+        private bool blok_odswiez = false;
+        private bool akt_poprawa = false;
+        private bool blok_start = false;
+        private bool blok_podglad = false;
+        private int szer_dokument;
+        private int ost_wiersz;
+        private Panel pan_wczytaj;
+        private Panel pan_panel;
+        private TreeView akt_treemenu;
+        #endregion
+
+        /// <summary>
+        /// Ustawienie okna dla wybranego węzła menu: rejestru (znacznik "rd", "gd", "pd") albo
+        /// użytkownika i jego dokumentów ("ru", "gu", "pu"; trzeci znak: x - wszystkie,
+        /// w - wprowadzone, o - do odbioru, m - posiadane, d - zadysponowane, b - w obiegu,
+        /// p - zakończone, g/k - do odbioru od grupy / posiadane od grupy).
+        /// </summary>
+        public void UstawRejestr(int par_id, string par_tag, string par_nazwa, string par_sciezka,
+            string par_tag1, int par_id2, string par_tag2, string par_tag3, int par_status, string par_tip, string par_uprawnione, bool par_modyfikacja)
+        {
+            DokumentZamknij();
+            ParRej.rej_rodzaj = par_tag1;
+            ParRej.grupa_rodzaj = par_tag2;
+            ParRej.rej_obieg = par_tag3;
+            ParRej.grupa_id = par_id2;
+            ParRej.dok_id = par_status;
+            ParRej.rej_id = (par_tag1 == "r" & par_tag2 == "d") ? par_id : 0;
+            ParRej.user_id = (par_tag1 == "r" & par_tag2 == "u") ? par_id : 0;
+            this.Text = par_sciezka;
+
+            // Lista identyfikatorów rejestrów lub użytkowników węzła.
+            string lista = par_id.ToString();
+            if (par_tag1 != "r")
+            {
+                lista = (par_tag1 == "g" & par_tag2 == "u") ? par_tip : par_uprawnione;
+                if (lista.Length == 0) lista = "-1";
+            }
+            if (par_tag2 == "d")
+            {
+                komWHERE = " WHERE d.rej_id IN (" + lista + ") ";
+                if (par_status > 0) komWHERE += " And d.dok_id = " + par_status.ToString() + " ";
+            }
+            else if (par_tag3 == "w")
+                komWHERE = " WHERE d.user_id_wpr IN (" + lista + ") ";
+            else if (par_tag3 == "o")
+                komWHERE = " WHERE d.user_id_do IN (" + lista + ") ";
+            else if (par_tag3 == "g")
+                komWHERE = " WHERE d.user_id_do IN (" + lista + ") And u2.grupa_id = " + FunSys.PodstawNullNumber(par_tip, "-1") + " ";
+            else if (par_tag3 == "m")
+                komWHERE = " WHERE d.user_id_ma IN (" + lista + ") And d.user_id_do IS NULL ";
+            else if (par_tag3 == "k")
+                komWHERE = " WHERE d.user_id_ma IN (" + lista + ") And d.user_id_do IS NULL And u1.grupa_id = " + FunSys.PodstawNullNumber(par_tip, "-1") + " ";
+            else if (par_tag3 == "d")
+                komWHERE = " WHERE d.user_id_ma IN (" + lista + ") And d.user_id_do IS NOT NULL ";
+            else if (par_tag3 == "b")
+                komWHERE = " WHERE d.dok_obieg_end = 0 And d.dok_obieg > 0 And d.for_id IN (SELECT o.for_id FROM for_dokumenty_obieg As o WHERE o.obieg_lp IS NOT NULL And o.user_id_ma IN (" + lista + ")) ";
+            else if (par_tag3 == "p")
+                komWHERE = " WHERE d.dok_obieg_end = 1 And (d.user_id_wpr IN (" + lista + ") Or d.user_id_ma IN (" + lista + ")) ";
+            else
+                komWHERE = " WHERE (d.user_id_wpr IN (" + lista + ") Or d.user_id_ma IN (" + lista + ") Or d.user_id_do IN (" + lista + ")) ";
+
+            if (tablica == null)
+            {
+                // Pierwsze wczytanie: kolumny siatki, ich wygląd i lista filtrów.
+                KartotekaOdswiez(0, false);
+                blok_odswiez = true;
+                FunSys.WygladGridOdczyt("Dokumenty", gridFORMS);
+                FunSys.ComboFiltrPopulate(cmbfiltr, gridFORMS, "for_id,rej_id,rej_order,dok_wersja,dok_id");
+                FunBaza.ComboFiltrPopulate(cmbfiltr, this.Name);
+                PoczatkoweOdczyt();
+                blok_odswiez = false;
+            }
+            KartotekaOdswiez(0, false);
+        }
+
+        private void PoczatkoweOdczyt()
+        {
+            int lp = cmbfiltr.FindStringExact(FunReg.ProgKeyRead(this.Name + " filtr", ""));
+            cmbfiltr.SelectedIndex = lp < 0 ? 0 : lp;
+            string znak = FunReg.ProgKeyRead(this.Name + " operator filtr", "");
+            if (znak.Length == 1)
+                cmbznak.Text = znak;
+        }
+
+        private void PoczatkoweZapisz()
+        {
+            if (cmbfiltr.SelectedItem != null)
+            {
+                FunReg.ProgKeySave(this.Name + " filtr", cmbfiltr.Text);
+                FunReg.ProgKeySave(this.Name + " operator filtr", cmbznak.Text);
+            }
+        }
+
+        /// <summary>
+        /// Filtr zdefiniowany w oknie dlgFiltr.
+        /// </summary>
+        public bool KartotekaOdswiezFiltr(ParametryFiltra par_filtr)
+        {
+            blok_odswiez = true;
+            akt_filtr = par_filtr;
+            if (akt_filtr.odswiez)
+            {
+                FunSys.ComboFiltrPopulate(cmbfiltr, gridFORMS, "for_id,rej_id,rej_order,dok_wersja,dok_id");
+                FunBaza.ComboFiltrPopulate(cmbfiltr, this.Name);
+            }
+            if (akt_filtr.nazwa == "#tymczasowy" && cmbfiltr.Items[1].ToString() != "#tymczasowy")
+                cmbfiltr.Items.Insert(1, new CmbItmStr("#tymczasowy", "#tymczasowy"));
+            int lp = cmbfiltr.FindString(akt_filtr.nazwa);
+            cmbfiltr.SelectedIndex = lp < 0 ? 0 : lp;
+            blok_odswiez = false;
+            return KartotekaOdswiez(0, false);
+        }
+
+        /// <summary>
+        /// Odświeżenie kartoteki dokumentów zapytaniem komSELECT + komWHERE + filtr + komORDER;
+        /// wiersz par_forid zostaje zaznaczony (par_nowy: rekord dopiero dodany).
+        /// </summary>
+        private bool KartotekaOdswiez(long par_forid, bool par_nowy)
+        {
+            if (blok_odswiez || komWHERE.Length == 0)
+                return false;
+            Cursor.Current = Cursors.WaitCursor;
+            int firstscroll = gridFORMS.FirstDisplayedScrollingRowIndex;
+            string filtr = "";
+            string order = "";
+            if (txtfiltr.Text != "" && cmbfiltr.SelectedItem == null)
+            {
+                MessageBox.Show(this, "Wybierz kolumnę, do której zastosowany zostanie filtr i spróbuj ponownie.", "Błąd filtrowania", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                cmbfiltr.Focus();
+                return false;
+            }
+            if (cmbfiltr.SelectedIndex >= 0 && cmbfiltr.Text != "(brak)")
+            {
+                if (cmbfiltr.Text.Substring(0, 1) == "#")
+                    order = cmbfiltr.Text == "#tymczasowy" ? akt_filtr.komenda : ((CmbItmStr)cmbfiltr.SelectedItem).Value;
+                else if (txtfiltr.Text.Length > 0)
+                {
+                    string tekst = txtfiltr.Text.Replace("*", "%");
+                    if (cmbznak.Text == "~" && tekst.Substring(0, 1) != "%")
+                        tekst = "%" + tekst;
+                    filtr = " And " + ((CmbItmStr)cmbfiltr.SelectedItem).Value.Replace("__", ".") + " LIKE '" + tekst.Replace("'", "''") + "%' ";
+                }
+            }
+
+            string komenda = komSELECT + komWHERE + filtr + " " + order + komORDER;
+            bool blok = blok_start;
+            try
+            {
+                bool pierwszy = tablica == null;
+                if (pierwszy)
+                {
+                    tablica = new DataTable();
+                    bindFORMS = new BindingSource();
+                }
+                blok_start = true;
+                tablica.Clear();
+                adapter = new OleDbDataAdapter(komenda, ParBaza.BazaConStr);
+                adapter.Fill(tablica);
+                if (pierwszy)
+                {
+                    bindFORMS.DataSource = tablica;
+                    gridFORMS.DataSource = bindFORMS;
+                    KartotekaKolumny();
+                }
+                // Zaznaczony zostaje wiersz par_forid, a bez niego pierwszy; wiersz, którego już
+                // nie ma, nie jest zastępowany innym.
+                int wiersz = par_forid > 0 ? bindFORMS.Find("for_id", par_forid) : 0;
+                gridFORMS.ClearSelection();
+                if (wiersz >= 0 && wiersz < gridFORMS.Rows.Count)
+                {
+                    bindFORMS.Position = wiersz;
+                    gridFORMS.ClearSelection();
+                    gridFORMS.Rows[wiersz].Selected = true;
+                    if (firstscroll > 0 && firstscroll < gridFORMS.Rows.Count && !par_nowy)
+                        gridFORMS.FirstDisplayedScrollingRowIndex = firstscroll;
+                }
+                blok_start = blok;
+                RowUstawDostep(gridFORMS.SelectedRows.Count > 0 ? gridFORMS.SelectedRows[0].Index : -1, gridFORMS.SelectedRows.Count);
+                butKarDrukuj.Enabled = gridFORMS.Rows.Count > 0;
+                //odświezenie zawartości panelu
+                if (pan_panel.Visible && pan_panel.Tag != null && pan_panel.Tag.ToString() == "wydruk")
+                    WydrukKartoteka("kartoteka");
+            }
+            catch (Exception blad)
+            {
+                blok_start = blok;
+                FunSys.ErrorHandler(blad, "Błąd połączenia lub błędna komenda SQL", komenda);
+                return false;
+            }
+            Cursor.Current = Cursors.Default;
+            return true;
+        }
+
+        /// <summary>
+        /// Nagłówki i ukryte kolumny kartoteki dokumentów.
+        /// </summary>
+        private void KartotekaKolumny()
+        {
+            foreach (DataGridViewColumn kol in gridFORMS.Columns)
+                kol.SortMode = DataGridViewColumnSortMode.Programmatic;
+            foreach (string kol in new[] { "for_id", "rej_order", "rej_id", "dok_id", "dok_obieg", "dok_wersja", "user_id_wpr", "user_id_od", "user_id_ma", "user_id_do" })
+                gridFORMS.Columns[kol].Visible = false;
+            string[,] naglowki = {
+                { "r__symbol", "Rejestr" }, { "rej_numer", "Lp. rejestru" }, { "rej_data", "Data rejestracji" }, { "xobieg", "Obieg" },
+                { "sd__symbol", "Dokument" }, { "sd__nazwa", "Nazwa dokumentu" }, { "dok_numer", "Nr dokumentu" }, { "dok_data", "Data dokumentu" },
+                { "dok_pole1", "Pole 1" }, { "dok_pole2", "Pole 2" }, { "dok_pole3", "Pole 3" }, { "dok_pole4", "Pole 4" }, { "dok_pole5", "Pole 5" },
+                { "u0__symbol", "Wprowadził" }, { "u1__symbol", "Otrzymany od" }, { "u2__symbol", "Ma" }, { "u3__symbol", "Do" }, { "u4__symbol", "W imieniu" } };
+            for (int i = 0; i < naglowki.GetLength(0); i++)
+                gridFORMS.Columns[naglowki[i, 0]].HeaderText = naglowki[i, 1];
+        }
+
+        /// <summary>
+        /// Lista odbiorców dokumentu (cmbdo) z obiegu dokumentu i uprawnień użytkownika; wybrany
+        /// zostaje sugerowany następny akceptujący.
+        /// </summary>
+        private void UstawDo(long par_forid, int par_obieg, int par_dokid, string par_users_do, string par_users_dobez, bool par_nowy)
+        {
+            bool blok = blok_start;
+            blok_start = true;
+            FunBaza.ComboBoxPopulate(cmbdo, CmbdoKomenda(par_users_do, par_users_dobez, par_obieg, par_forid, par_dokid, par_nowy), "(brak dyspozycji)", "0");
+            string skok = ParDok.wymag_tak ? "===" : "---";
+            CmbdoSetText(skok);
+            if (cmbdo.Text.IndexOf(skok) != 0 && cmbdo.Items.Count > 0)
+                cmbdo.SelectedIndex = 0;
+            blok_start = blok;
+        }
+
+        private void butZastosuj_Click(object sender, EventArgs e)
+        {
+            DokumentAllZapisz(false);
+        }
+
         private string CmbdoKomenda(string par_users_do, string par_users_dobez, int par_obieg, long par_forid, int par_dokid, bool par_nowy)
         {
             string kom = "";
