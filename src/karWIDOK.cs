@@ -182,11 +182,10 @@ namespace DMSForms
                     gridWIDOK.Columns[i].SortMode = DataGridViewColumnSortMode.Programmatic;
                 }
                 gridWIDOK.Columns["for_id"].HeaderCell.Value = "Rekord id";
-                gridWIDOK.Columns["for_id"].Width = 0;
+                // Kolumny ukryte bez Width = 0: pod Mono szerokość poniżej MinimumWidth to wyjątek.
                 gridWIDOK.Columns["for_id"].Visible = false;
 
                 gridWIDOK.Columns["rej_order"].HeaderCell.Value = "Rejestr order";
-                gridWIDOK.Columns["rej_order"].Width = 0;
                 gridWIDOK.Columns["rej_order"].Visible = false;
 
                 gridWIDOK.Columns["rej_id"].HeaderCell.Value = "Rejestr id";
