@@ -204,8 +204,9 @@ namespace DMSForms
         //**********************************************************************
         /// <summary>
         /// Czytnik na własnym połączeniu, zamykanym razem z czytnikiem; null przy błędzie.
+        /// Parametry "?" podane po kolei.
         /// </summary>
-        public static OleDbDataReader ExecuteReader(string sql)
+        public static OleDbDataReader ExecuteReader(string sql, params object[] parametry)
         {
             if (string.IsNullOrEmpty(sql))
                 return null;
@@ -213,7 +214,7 @@ namespace DMSForms
             try
             {
                 con = Polaczenie();
-                OleDbCommand cmd = new OleDbCommand(sql, con);
+                OleDbCommand cmd = Polecenie(sql, con, parametry);
                 return cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception ex)
@@ -236,13 +237,14 @@ namespace DMSForms
         //**********************************************************************
         /// <summary>
         /// Wykonanie polecenia; true gdy bez błędu, niezależnie od liczby zmienionych wierszy.
+        /// Parametry "?" podane po kolei.
         /// </summary>
-        public static bool ExecuteNonQuery(string sql)
+        public static bool ExecuteNonQuery(string sql, params object[] parametry)
         {
             try
             {
                 using (OleDbConnection con = Polaczenie())
-                using (OleDbCommand cmd = new OleDbCommand(sql, con))
+                using (OleDbCommand cmd = Polecenie(sql, con, parametry))
                     cmd.ExecuteNonQuery();
                 return true;
             }

@@ -823,6 +823,36 @@ namespace DMSForms {
 			return false;
 		}
 
+		/// <summary>
+		/// Wyszukuje w bazie przedstawiciela o danym id i zmienia pole slownika
+		/// </summary>
+		public bool DokumentWpiszPrzedstawiciela(int par_idprz) {
+			if (par_idprz>0) {
+				OleDbDataReader prz = FunBaza.ExecuteReader("SELECT * FROM slo_przedstawiciele WHERE przed_id = ?", par_idprz);
+				prz.Read();
+				if ((prz!=null) & prz.HasRows) {
+					foreach (DataGridViewRow pole in gridPola.Rows) {
+						string lista = "";
+						if (pole.Cells["colParLista"].Value!=null) {
+							if (pole.Cells["colParLista"].Value.ToString().IndexOf("@SłownikPrzedstawiciel") >= 0) {
+								lista = pole.Cells["colParLista"].Value.ToString();
+								lista = lista.Replace("@SłownikPrzedstawicielNazwa", prz["nazwa"].ToString());
+								lista = lista.Replace("@SłownikPrzedstawicielMiejsce", prz["miejsce"].ToString());
+								lista = lista.Replace("@SłownikPrzedstawicielKontakt", prz["telefon"].ToString() + " " + prz["email"].ToString());
+								lista = lista.Replace("@SłownikPrzedstawicielTelefon", prz["telefon"].ToString());
+								lista = lista.Replace("@SłownikPrzedstawicielEmail", prz["email"].ToString());
+								lista = lista.Replace("@SłownikPrzedstawicielWww", prz["www"].ToString());
+								pole.Cells["colParWartosc"].Value = lista;
+							}
+						}
+					}
+				}
+				prz.Close(); prz.Dispose();
+				return true;
+			}
+			return false;
+		}
+
 		private void butDokPrzedstawiciel_Click(object sender, EventArgs e) {
 			PrzedstawicielOtworz(0);
 		}
