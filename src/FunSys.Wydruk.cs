@@ -96,12 +96,14 @@ namespace DMSForms
 
         /// <summary>
         /// Zamknięcie panelu zgłaszane oknu, które go otworzyło: ZamknijPanel(opcja, zrodlo) okien
-        /// kartotek, wyszukane po nazwie okna.
+        /// kartotek.
         /// </summary>
         public static void ZasobnikZamknij(Form parent, string opcja, string zrodlo)
         {
-            if (parent != null && (parent.Name == "karFORMS" || parent.Name == "karSWKON" || parent.Name == "karSWPRZ" || parent.Name == "karWIDOK"))
-                parent.GetType().GetMethod("ZamknijPanel", new[] { typeof(string), typeof(string) }).Invoke(parent, new object[] { opcja, zrodlo });
+            if (parent is karFORMS) ((karFORMS)parent).ZamknijPanel(opcja, zrodlo);
+            else if (parent is karSWKON) ((karSWKON)parent).ZamknijPanel(opcja, zrodlo);
+            else if (parent is karSWPRZ) ((karSWPRZ)parent).ZamknijPanel(opcja, zrodlo);
+            else if (parent is karWIDOK) ((karWIDOK)parent).ZamknijPanel(opcja, zrodlo);
         }
 
         //**********************************************************************

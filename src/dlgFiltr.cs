@@ -115,7 +115,10 @@ namespace DMSForms
         /// </summary>
         private void Przekaz()
         {
-            akt_okno.GetType().GetMethod("KartotekaOdswiezFiltr").Invoke(akt_okno, new object[] { akt_filtr });
+            if (akt_okno is karFORMS) ((karFORMS)akt_okno).KartotekaOdswiezFiltr(akt_filtr);
+            else if (akt_okno is karWIDOK) ((karWIDOK)akt_okno).KartotekaOdswiezFiltr(akt_filtr);
+            else if (akt_okno is karSWKON) ((karSWKON)akt_okno).KartotekaOdswiezFiltr(akt_filtr);
+            else if (akt_okno is karSWPRZ) ((karSWPRZ)akt_okno).KartotekaOdswiezFiltr(akt_filtr);
         }
 
         private void butZastosuj_Click(object sender, EventArgs e)

@@ -304,7 +304,7 @@ private void toolSzukajLewo_Click(object sender, System.EventArgs e)
         #region ZasobnikUsun
         /// <summary>
         /// Closes the child form whose Tag equals opcja, hides the container and then tells the
-        /// host. FunSys.ZasobnikZamknij picks the host by its Form.Name.
+        /// host. The host is picked by its Form.Name, so the name must match the cast type.
         /// </summary>
         private void ZasobnikUsun(string opcja)
         {
@@ -325,7 +325,31 @@ private void toolSzukajLewo_Click(object sender, System.EventArgs e)
 
                 this.akt_zasobnik.Visible = false;
 
-                FunSys.ZasobnikZamknij(akt_parent, opcja, "znajdz");
+                karFORMS forms;
+                if (akt_parent.Name == "karFORMS")
+                {
+                    forms = (karFORMS)akt_parent; forms.ZamknijPanel(opcja, "znajdz");
+                }
+
+                this.akt_zasobnik.Visible = false;
+
+                karSWKON swkon;
+                if (akt_parent.Name == "karSWKON")
+                {
+                    swkon = (karSWKON)akt_parent; swkon.ZamknijPanel(opcja, "znajdz");
+                }
+
+                karSWPRZ swprz;
+                if (akt_parent.Name == "karSWPRZ")
+                {
+                    swprz = (karSWPRZ)akt_parent; swprz.ZamknijPanel(opcja, "znajdz");
+                }
+
+                karWIDOK widok;
+                if (akt_parent.Name == "karWIDOK")
+                {
+                    widok = (karWIDOK)akt_parent; widok.ZamknijPanel(opcja, "znajdz");
+                }
 
             }
 

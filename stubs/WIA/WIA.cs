@@ -95,6 +95,12 @@ namespace WIA
             string[] images = Directory.GetFiles(DeviceInfo.Folder)
                 .Where(f => ".png .jpg .jpeg .bmp .gif .tif .tiff".Split(' ').Contains(Path.GetExtension(f).ToLowerInvariant()))
                 .OrderBy(f => f, StringComparer.Ordinal).ToArray();
+            // A scanner folder set anew is a new stack of pages.
+            if (DeviceInfo.Folder != DeviceInfo.HandedOverFolder)
+            {
+                DeviceInfo.HandedOverFolder = DeviceInfo.Folder;
+                DeviceInfo.HandedOver = 0;
+            }
             if (DeviceInfo.HandedOver >= images.Length)
                 throw new InvalidOperationException("WIA: no more images in " + DeviceInfo.Folder + " (WIA_ERROR_PAPER_EMPTY)");
             return new ImageFile(File.ReadAllBytes(images[DeviceInfo.HandedOver++]));
@@ -128,6 +134,7 @@ namespace WIA
     {
         internal const string ID = "{6BDD1FC6-810F-11D0-BEC7-08002BE2092F}\\0000";
         internal static int HandedOver;
+        internal static string HandedOverFolder;
 
         internal static string Folder { get { return Environment.GetEnvironmentVariable("DMS_SKANER"); } }
 

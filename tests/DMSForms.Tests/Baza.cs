@@ -16,6 +16,7 @@ namespace DMSForms.Tests
         public Baza()
         {
             Rejestr.Ustaw();
+            ParProg.OdczytStart();
             bool utworzona = false;
             Okna.Obsluz(() => utworzona = FunBaza.BazaUtworz("express2008", Lokalizacja, Nazwa, "postgres", "postgres"));
             Assert.True(utworzona, string.Join("\n", Okna.Komunikaty));

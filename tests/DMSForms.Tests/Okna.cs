@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -69,6 +70,49 @@ namespace DMSForms.Tests
             }
             if (blad != null)
                 throw blad;
+        }
+
+        /// <summary>
+        /// Obsługa okna wyboru pliku: wpisuje ścieżkę i zatwierdza.
+        /// </summary>
+        public static Action<Form> WybierzPlik(string plik)
+        {
+            return okno =>
+            {
+                // The dialog reads its folder in the background; it is left to finish first.
+                for (int i = 0; i < 20; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(25);
+                }
+                Kontrolki(okno).OfType<ComboBox>().First(c => c.Visible && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = plik;
+                Kontrolki(okno).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+            };
+        }
+
+        private static IEnumerable<Control> Kontrolki(Control rodzic)
+        {
+            foreach (Control k in rodzic.Controls)
+            {
+                yield return k;
+                foreach (Control p in Kontrolki(k))
+                    yield return p;
+            }
+        }
+
+        /// <summary>
+        /// Zastępniki pulpitu (stubs/bin) na początku PATH; zwraca plik, w którym zapisują, co
+        /// dostały.
+        /// </summary>
+        public static string Pulpit()
+        {
+            string katalog = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(katalog, "stubs", "bin")))
+                katalog = Path.GetDirectoryName(katalog);
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(katalog, "stubs", "bin") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            string zapis = Path.Combine(Path.GetTempPath(), "dms_xdg_" + Guid.NewGuid().ToString("N") + ".txt");
+            Environment.SetEnvironmentVariable("DMS_XDG", zapis);
+            return zapis;
         }
 
         public static T Pole<T>(object obiekt, string nazwa)

@@ -60,6 +60,27 @@ namespace DMSForms.Tests
         }
 
         [Fact]
+        public void UserIsSavedWithPasswordAndRights()
+        {
+            FunBaza.ExecuteNonQuery("INSERT INTO db_users (user_id, nazwa, login, grupa_id) VALUES (5, 'Anna Lis', 'uzytkownik5', 0)");
+            Okna.Obsluz(() => { using (dlgWlasUser dlg = new dlgWlasUser(5)) dlg.ShowDialog(); },
+                okno =>
+                {
+                    Okna.Pole<TextBox>(okno, "txtlogin").Text = "anna";
+                    Okna.Pole<TextBox>(okno, "txtsymbol").Text = "AL";
+                    Okna.Pole<TextBox>(okno, "txthaslo").Text = "Tajne'1";
+                    Okna.Pole<TextBox>(okno, "txthaslo2").Text = "Tajne'1";
+                    Okna.Pole<CheckBox>(okno, "cbRejWszystkie").Checked = true;
+                    Okna.Pole<Button>(okno, "butZapisz").PerformClick();
+                });
+            Assert.Empty(Okna.Komunikaty);
+            Assert.Equal("wszystkie", FunBaza.ExecuteSelectStr("SELECT dostep FROM db_users_dostep WHERE user_id = 5 And tablica = 'for_rejestry'", ""));
+            string polaczenie = ParBaza.BazaPolaczenie;
+            Assert.True(Baza.Zaloguj(polaczenie, "anna", "Tajne'1"));
+            Assert.True(Baza.Zaloguj(polaczenie, "admin", ""));
+        }
+
+        [Fact]
         public void DictionaryGroupIsAddedEditedAndDeleted()
         {
             sloSLOWNIK slo = new sloSLOWNIK("slo_kontrahenci_grupy");
