@@ -29,7 +29,8 @@ namespace DMSForms
         public static String DownloadPlik = "dms_forms_setup.exe";
 
         public static String UpdateStrona = @"http://www.vendor.example/dms-forms/pobierz-program";
-        public static String UpdateFolder = @"https://www.vendor.example/download/update";
+        // DMS_UPDATE_URL (zmienna środowiska) wskazuje serwer aktualizacji zamiast serwera producenta.
+        public static String UpdateFolder = Environment.GetEnvironmentVariable("DMS_UPDATE_URL") ?? @"https://www.vendor.example/download/update";
         public static String UpdatePlik = "dms_forms_update.exe";
         public static String UpdatePlikInf = "dms_forms_update.inf";
         public static Boolean UpdateAuto = false;
