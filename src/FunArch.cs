@@ -1,11 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
 
 namespace DMSForms
 {
     /// <summary>
     /// Builds SQL text for copying DataTable rows into tables with the same name and the same
-    /// columns. Values are inlined as literals, not passed as parameters.
+    /// columns. Values are inlined as literals, not passed as parameters. DokumentyKopiuj uses them
+    /// to copy documents between two databases (import and archiving).
     /// </summary>
     class FunArch
     {
@@ -55,6 +58,65 @@ namespace DMSForms
                 polecenie += column.ColumnName;
             }
             return polecenie;
+        }
+
+        /// <summary>
+        /// Tablice dokumentu: dokument i jego części, złączone kolumną for_id.
+        /// </summary>
+        public static readonly string[] TabliceDokumentu = { "for_dokumenty", "for_dokumenty_pola", "for_dokumenty_decyzje", "for_dokumenty_obieg", "for_dokumenty_pliki" };
+
+        /// <summary>
+        /// Kopiowanie dokumentów wybranych warunkiem na for_dokumenty AS d (parametry "?" po kolei)
+        /// z bazy par_zrodlo do bazy par_cel (teksty połączeń), z ich częściami, w jednej transakcji
+        /// bazy docelowej. Kopiowane są kolumny tablic bazy docelowej; dokument, którego for_id jest
+        /// już w bazie docelowej, jest pomijany razem z częściami.
+        /// </summary>
+        /// <returns>Identyfikatory skopiowanych dokumentów</returns>
+        public static HashSet<long> DokumentyKopiuj(string par_zrodlo, string par_cel, string par_warunek, params object[] par_parametry)
+        {
+            HashSet<long> skopiowane = new HashSet<long>();
+            using (OleDbConnection con = new OleDbConnection(par_cel))
+            {
+                con.Open();
+                OleDbTransaction tran = con.BeginTransaction();
+                try
+                {
+                    foreach (string tablica in TabliceDokumentu)
+                    {
+                        DataTable tab = new DataTable(tablica);
+                        using (OleDbDataAdapter adapter = new OleDbDataAdapter("SELECT * FROM " + tablica + " WHERE 1 = 0", par_cel))
+                            adapter.FillSchema(tab, SchemaType.Source);
+                        string sql = "SELECT " + BuildAllFieldsSQL(tab) + " FROM " + tablica + " WHERE for_id IN (SELECT d.for_id FROM for_dokumenty AS d WHERE " + par_warunek + ")";
+                        using (OleDbDataAdapter adapter = new OleDbDataAdapter(sql, par_zrodlo))
+                        {
+                            foreach (object parametr in par_parametry)
+                                adapter.SelectCommand.Parameters.AddWithValue("@p", parametr);
+                            adapter.Fill(tab);
+                        }
+                        foreach (DataRow wiersz in tab.Rows)
+                        {
+                            long for_id = Convert.ToInt64(wiersz["for_id"]);
+                            if (tablica == "for_dokumenty")
+                            {
+                                using (OleDbDataReader reader = FunBaza.ExecuteReaderInTrans(CreateExistsTbCmd(tab, wiersz, "for_id"), con, tran))
+                                    if (reader.Read())
+                                        continue;
+                                skopiowane.Add(for_id);
+                            }
+                            else if (!skopiowane.Contains(for_id))
+                                continue;
+                            FunBaza.ExecuteNonQueryInTrans(CreateInsertTbCmd(tab, wiersz, "for_id"), con, tran);
+                        }
+                    }
+                    tran.Commit();
+                }
+                catch
+                {
+                    tran.Rollback();
+                    throw;
+                }
+            }
+            return skopiowane;
         }
 
         /// <summary>
@@ -145,6 +207,14 @@ namespace DMSForms
                         wartosci += "null";
                     else
                         wartosci = wartosci + "\'" + ((DateTime)par_wiersz[col.ColumnName]).ToString("s") + "\'";
+                }
+                else if (col.DataType == typeof(byte[]))
+                {
+                    // Dane binarne (image) jako literał 0x...
+                    if (par_wiersz.IsNull(col.Ordinal))
+                        wartosci += "null";
+                    else
+                        wartosci += "0x" + BitConverter.ToString((byte[])par_wiersz[col.ColumnName]).Replace("-", "");
                 }
                 else
                 {

@@ -41,6 +41,17 @@ namespace DMSForms
             return "Provider=SQLOLEDB;Data Source=" + lokalizacja + ";Initial Catalog=" + nazwa + ";User ID=" + login + ";Password=" + haslo;
         }
 
+        /// <summary>
+        /// Tekst połączenia zapisanego w rejestrach pod nazwą polaczenie; "" gdy go nie ma.
+        /// </summary>
+        public static string PolaczenieTekst(string polaczenie)
+        {
+            string rodzaj = "", lokalizacja = "", nazwa = "", login = "", haslo = "";
+            if (!FunReg.BaseKeyReadLogin(polaczenie, ref rodzaj, ref lokalizacja, ref nazwa, ref login, ref haslo))
+                return "";
+            return PolaczenieTekst(rodzaj, lokalizacja, nazwa, login, haslo);
+        }
+
         private static OleDbConnection Polaczenie()
         {
             OleDbConnection con = new OleDbConnection(ParBaza.BazaConStr);
