@@ -25,7 +25,9 @@ namespace DMSForms
             ParProg.OdczytDokument();
             ParProg.OdczytRaport();
 
+            mdiMenu okno = new mdiMenu();
             splash.Close();
+            Application.Run(okno);
         }
     }
 }

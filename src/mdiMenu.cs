@@ -819,10 +819,10 @@ namespace DMSForms
 	private void panWczytaj_VisibleChanged(object sender, EventArgs e)
 	{
 		splitWczytaj.Visible = panWczytaj.Visible;
-		if (panPanel.Visible == false)
+		if (panWczytaj.Visible == false)
 		{
-			foreach (System.Windows.Forms.Control ctl in panPanel.Controls)
-			{ panPanel.Controls.Remove(ctl); }
+			foreach (System.Windows.Forms.Control ctl in panWczytaj.Controls)
+			{ panWczytaj.Controls.Remove(ctl); }
 		}
 	}
 
@@ -2298,7 +2298,7 @@ namespace DMSForms
 	private void mnuNarzedziaBazy_Click(object sender, EventArgs e)
 	{
 		Cursor.Current = Cursors.WaitCursor;
-		Form dlg1 = new dlgLista(ParBaza.BazaNazwa, 0, false);
+		Form dlg1 = new dlgLista(ParBaza.BazaPolaczenie, 0, false);
 		dlg1.Left = this.Left + 100;
 		dlg1.Top = this.Top + 100;
 		dlg1.ShowDialog(this);

@@ -287,7 +287,7 @@ namespace DMSForms
 private void toolSzukajLewo_Click(object sender, System.EventArgs e)
         {
 
-            Form mdiMenu = (Form)akt_zasobnik.Parent;
+            mdiMenu mdiMenu = (mdiMenu)akt_zasobnik.Parent;
 
         }
         #endregion

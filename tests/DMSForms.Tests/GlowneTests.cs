@@ -1,0 +1,79 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DMSForms.Tests
+{
+    public class GlowneTests : IClassFixture<BazaDokumentow>
+    {
+        private readonly BazaDokumentow baza;
+
+        public GlowneTests(BazaDokumentow baza)
+        {
+            this.baza = baza;
+        }
+
+        [Fact]
+        public void TreeShowsRegistersAndUsersAndRegisterOpensItsDocuments()
+        {
+            karFORMS rejestr = baza.Otworz("admin", "rdx1", 1);
+            BazaDokumentow.Nowy(rejestr, "G1");
+            ParProg.TrybAdmin = false;
+            mdiMenu okno = Glowne.Otworz();
+            TreeView drzewo = Okna.Pole<TreeView>(okno, "treeMenu");
+            Assert.Equal(new[] { "Rejestry", "Użytkownicy" }, drzewo.Nodes.Cast<TreeNode>().Select(w => w.Text));
+            Assert.Equal("Pisma", Glowne.Wezel(drzewo.Nodes, "rdx1").Text);
+            Assert.StartsWith("Administrator (ja)", Glowne.Wezel(drzewo.Nodes, "rux1").Text);
+
+            Okna.Obsluz(() => drzewo.SelectedNode = Glowne.Wezel(drzewo.Nodes, "rdx1"));
+            karFORMS dokumenty = okno.MdiChildren.OfType<karFORMS>().Single();
+            Assert.Equal("G1", Okna.Pole<DataGridView>(dokumenty, "gridFORMS").Rows[0].Cells["dok_numer"].Value);
+
+            Okna.Obsluz(() => Okna.Wywolaj(okno, "mnuWidokTrybAdmin_Click", null, EventArgs.Empty));
+            Assert.Equal("Pismo", Glowne.Wezel(drzewo.Nodes, "rsx1").Text);
+            okno.Close();
+        }
+    
+
+        [Fact]
+        public void EachReportMenuItemOpensItsReport()
+        {
+            ParProg.TrybAdmin = true;
+            mdiMenu okno = Glowne.Otworz();
+            string[,] raporty = {
+                { "mnuRapRejDokumenty_Click", "Kartoteka dokumentów" }, { "mnuRapGrupyRej_Click", "Grupy rejestrów" },
+                { "mnuRapGrupyUzyt_Click", "Grupy użytkowników" }, { "mnuRapGrupyDok_Click", "Grupy dokumentów" },
+                { "mnuRapRejestry_Click", "Rejestry" }, { "mnuRapUzytkownicy_Click", "Użytkownicy" }, { "mnuRapDokumenty_Click", "Dokumenty" },
+                { "mnuRapStatDok_Click", "Statystyka wg dokumentów" }, { "mnuRapStatUzyt_Click", "Statystyka wg użytkowników" } };
+            for (int i = 0; i < raporty.GetLength(0); i++)
+            {
+                Okna.Obsluz(() => Okna.Wywolaj(okno, raporty[i, 0], null, EventArgs.Empty));
+                Assert.Empty(Okna.Komunikaty);
+                panWydruk wydruk = okno.MdiChildren.OfType<panWydruk>().Single();
+                Assert.Equal(new[] { raporty[i, 1], "raport" }, new[] { wydruk.Text, wydruk.RapZrodlo });
+            }
+            okno.Close();
+        }
+
+        [Fact]
+        public void SavedTreeLookIsRestored()
+        {
+            ParProg.TrybAdmin = false;
+            mdiMenu okno = Glowne.Otworz();
+            TreeView drzewo = Okna.Pole<TreeView>(okno, "treeMenu");
+            Glowne.Wezel(drzewo.Nodes, "pdx0").Collapse();
+            Okna.Obsluz(() => drzewo.SelectedNode = Glowne.Wezel(drzewo.Nodes, "rux1"));
+            Okna.Odpowiedz = DialogResult.Yes;
+            Okna.Obsluz(() => Okna.Wywolaj(okno, "menuTree2Szerokosc_Click", null, EventArgs.Empty));
+            okno.Close();
+
+            okno = Glowne.Otworz();
+            drzewo = Okna.Pole<TreeView>(okno, "treeMenu");
+            Assert.False(Glowne.Wezel(drzewo.Nodes, "pdx0").IsExpanded);
+            Assert.True(Glowne.Wezel(drzewo.Nodes, "pux0").IsExpanded);
+            Assert.Equal("rux1", drzewo.SelectedNode.Tag);
+            okno.Close();
+        }
+    }
+}
