@@ -68,10 +68,14 @@ namespace DMSForms
                 return cmd.ExecuteScalar();
         }
 
-        private static object Wartosc(string sql)
+        /// <summary>
+        /// Jak wyżej, na własnym połączeniu, z parametrami "?" podanymi po kolei.
+        /// </summary>
+        private static object Wartosc(string sql, params object[] parametry)
         {
             using (OleDbConnection con = Polaczenie())
-                return Wartosc(sql, con, null);
+            using (OleDbCommand cmd = Polecenie(sql, con, parametry))
+                return cmd.ExecuteScalar();
         }
 
         /// <summary>
@@ -198,10 +202,7 @@ namespace DMSForms
         {
             try
             {
-                using (OleDbConnection con = Polaczenie())
-                using (OleDbCommand cmd = new OleDbCommand(sql, con))
-                using (OleDbDataReader reader = cmd.ExecuteReader())
-                    return reader.Read();
+                return Wartosc(sql) != null;
             }
             catch (Exception ex)
             {
@@ -476,12 +477,8 @@ namespace DMSForms
         /// </summary>
         private static Stream Obraz(string sql, object id)
         {
-            using (OleDbConnection con = Polaczenie())
-            using (OleDbCommand cmd = Polecenie(sql, con, id))
-            {
-                byte[] dane = cmd.ExecuteScalar() as byte[];
-                return dane == null ? null : new MemoryStream(dane);
-            }
+            byte[] dane = Wartosc(sql, id) as byte[];
+            return dane == null ? null : new MemoryStream(dane);
         }
 
         /// <summary>
@@ -702,9 +699,7 @@ namespace DMSForms
                     if (!KolumnaJest(KolumnyNowe[i, 0], KolumnyNowe[i, 1]))
                         ExecuteAdm(sql = "ALTER TABLE " + KolumnyNowe[i, 0] + " ADD " + KolumnyNowe[i, 1] + " " + KolumnyNowe[i, 2]);
                 }
-                using (OleDbConnection con = Polaczenie())
-                using (OleDbCommand cmd = Polecenie(sql = "UPDATE db_wersja SET wersja = ?", con, WersjaBazy))
-                    cmd.ExecuteNonQuery();
+                ExecuteAdm(sql = "UPDATE db_wersja SET wersja = ?", WersjaBazy);
                 return true;
             }
             catch (Exception ex)
@@ -714,24 +709,21 @@ namespace DMSForms
             }
         }
 
-        private static void ExecuteAdm(string sql)
+        private static void ExecuteAdm(string sql, params object[] parametry)
         {
             using (OleDbConnection con = Polaczenie())
-                ExecuteNonQueryInTrans(sql, con, null);
+            using (OleDbCommand cmd = Polecenie(sql, con, parametry))
+                cmd.ExecuteNonQuery();
         }
 
         private static bool TablicaJest(string tablica)
         {
-            using (OleDbConnection con = Polaczenie())
-            using (OleDbCommand cmd = Polecenie("SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = ?", con, tablica))
-                return Convert.ToInt32(cmd.ExecuteScalar()) > 0;
+            return Convert.ToInt32(Wartosc("SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = ?", tablica)) > 0;
         }
 
         private static bool KolumnaJest(string tablica, string kolumna)
         {
-            using (OleDbConnection con = Polaczenie())
-            using (OleDbCommand cmd = Polecenie("SELECT COUNT(*) FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = ? And COLUMN_NAME = ?", con, tablica, kolumna))
-                return Convert.ToInt32(cmd.ExecuteScalar()) > 0;
+            return Convert.ToInt32(Wartosc("SELECT COUNT(*) FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = ? And COLUMN_NAME = ?", tablica, kolumna)) > 0;
         }
 
         /// <summary>
