@@ -18,6 +18,9 @@ namespace DMSForms.Tests
                 obraz.Save(Path.Combine(folder, "2.bmp"), ImageFormat.Bmp);
             }
             Environment.SetEnvironmentVariable("DMS_SKANER", folder);
+            // Program bez wybranego skanera: Jest() szuka go od nowa.
+            FunSkan.aktSkanerID = "";
+            ParProg.SkanerID = "";
             ParProg.FolderTemp = Directory.CreateDirectory(folder + "/tmp").FullName + "/";
             string plik = null;
             Func<string, bool> skanuj = format =>

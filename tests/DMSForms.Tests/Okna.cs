@@ -22,16 +22,15 @@ namespace DMSForms.Tests
             Komunikaty.Clear();
             int nr = 0;
             Exception blad = null;
-            Form ostatni = null;
+            // Okna już obsłużone, dopóki są widoczne: okno spod zamkniętego nie jest nowym oknem.
+            HashSet<Form> obsluzone = new HashSet<Form>();
             Timer zegar = new Timer { Interval = 50 };
             zegar.Tick += (s, e) =>
             {
-                if (ostatni != null && !ostatni.Visible)
-                    ostatni = null;
+                obsluzone.RemoveWhere(f => !f.Visible);
                 Form okno = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (okno == null || okno == ostatni)
+                if (okno == null || !obsluzone.Add(okno))
                     return;
-                ostatni = okno;
                 if (okno.GetType().Name == "MessageBoxForm")
                 {
                     Komunikaty.Add((string)okno.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno));
