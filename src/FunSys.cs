@@ -46,11 +46,12 @@ namespace DMSForms
         }
 
         /// <summary>
-        /// Wartość jako tekst; null i DBNull dają tekst domyślny (zwykle "null" do SQL).
+        /// Wartość jako tekst; null, DBNull i wartość 0 pozycji "(brak …)" list wyboru
+        /// (CmbItmNumVal) dają tekst domyślny (zwykle "null" do SQL).
         /// </summary>
         public static string PodstawNullStr(object wartosc, string domyslna)
         {
-            if (wartosc == null || wartosc == DBNull.Value)
+            if (wartosc == null || wartosc == DBNull.Value || wartosc.Equals(0L))
                 return domyslna;
             return wartosc.ToString();
         }
@@ -109,7 +110,7 @@ namespace DMSForms
                 ComboBox cmb = kontrolka as ComboBox;
                 if (cmb != null && tablica.Equals(cmb.Tag))
                 {
-                    string wartosc = PodstawNullStr(cmb.SelectedValue, "");
+                    string wartosc = Convert.ToString(cmb.SelectedValue);
                     FunBaza.ComboBoxPopulate(cmb, "SELECT grupa_id, nazwa FROM " + tablica + " ORDER BY nazwa", "(brak)", "0");
                     FunBaza.ComboBoxSetValue(cmb, wartosc);
                 }

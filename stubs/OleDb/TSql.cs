@@ -53,10 +53,10 @@ namespace System.Data.OleDb
             s = Replace(s, @"\bLIKE\b", "ILIKE");
             // DELETE t WHERE ...: DELETE FROM t WHERE ...
             s = Replace(s, @"^(\s*DELETE)\s+(?!FROM\b)", "$1 FROM ");
+            // 5UNION, 1And (a number right before a word, not a 0x binary literal): 5 UNION, 1 And
+            s = Replace(s, @"\b(?!0x)(\d+)(?=[a-z_])", "$1 ");
             // 0x0A1B (a binary literal, FunArch): decode('0A1B', 'hex')
             s = Replace(s, @"\b0x([0-9a-f]*)", "decode('$1', 'hex')");
-            // 5UNION (a number right before UNION): 5 UNION
-            s = Replace(s, @"\b(\d+)UNION\b", "$1 UNION");
             return OrderBy(s);
         }
 

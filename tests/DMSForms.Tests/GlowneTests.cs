@@ -76,4 +76,42 @@ namespace DMSForms.Tests
             okno.Close();
         }
     }
+
+    public class DrzewoTests : IClassFixture<BazaDokumentow>
+    {
+        private readonly BazaDokumentow baza;
+
+        public DrzewoTests(BazaDokumentow baza)
+        {
+            this.baza = baza;
+        }
+
+        [Fact]
+        public void DocumentWithoutRecipientCountsUnderOwned()
+        {
+            BazaDokumentow.Nowy(baza.Otworz("jan", "rdx1", 1), "B1");
+            ParProg.TrybAdmin = false;
+            mdiMenu okno = Glowne.Otworz();
+            TreeView drzewo = Okna.Pole<TreeView>(okno, "treeMenu");
+            Assert.Equal(new[] { "Posiadam (1)", "Zadysponowane" }, new[] { Glowne.Wezel(drzewo.Nodes, "rum2").Text, Glowne.Wezel(drzewo.Nodes, "rud2").Text });
+            okno.Close();
+        }
+
+        [Fact]
+        public void UserWithRightsSeesRegisterAndUsersInTheirGroups()
+        {
+            foreach (string sql in new[] {
+                "INSERT INTO for_rejestry_grupy (grupa_id, nazwa) VALUES (1, 'Kancelaria')",
+                "INSERT INTO for_rejestry (rej_id, nazwa, symbol, grupa_id, dokumenty, numer_szablon, numer_separator, numer_zerowanie, modyfikacja) VALUES (2, 'Umowy', 'UM', 1, '1', 'Numer[3]', '/', 'R', 'MA')",
+                "UPDATE db_users_dostep SET dostep = '2' WHERE user_id = 3 And tablica IN ('for_rejestry', 'db_users')" })
+                FunBaza.ExecuteNonQuery(sql);
+            Assert.True(Baza.Zaloguj(baza.Nazwa, "ewa", ""));
+            ParProg.TrybAdmin = false;
+            mdiMenu okno = Glowne.Otworz();
+            TreeView drzewo = Okna.Pole<TreeView>(okno, "treeMenu");
+            Assert.Equal("Umowy", Glowne.Wezel(drzewo.Nodes, "gdx1").Nodes.Cast<TreeNode>().Single().Text);
+            Assert.Equal("Jan Kos", Glowne.Wezel(drzewo.Nodes, "gux1").Nodes.Cast<TreeNode>().Single().Text);
+            okno.Close();
+        }
+    }
 }
