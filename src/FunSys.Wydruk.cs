@@ -162,7 +162,8 @@ namespace DMSForms
         {
             try
             {
-                using (Image obraz = Image.FromFile(plikObrazu))
+                using (FileStream plik = File.OpenRead(plikObrazu))
+                using (Image obraz = Image.FromStream(plik))
                 using (MemoryStream ms = new MemoryStream())
                 using (PdfDocument pdf = new PdfDocument())
                 {

@@ -520,7 +520,10 @@ namespace DMSForms
 					string st_nazwa = lstPliki.SelectedItems[0].SubItems[4].Text;
 					if(st_nazwa.Length>0)
 					{	pboxPodglad.Tag = st_nazwa;
-						pboxPodglad.ImageLocation = st_nazwa;
+						// Read at once, as from the database above: under Mono a second asynchronous
+						// ImageLocation load while one runs throws, and a file that is no image shows nothing.
+						try { pboxPodglad.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(st_nazwa))); }
+						catch { pboxPodglad.Image = null; }
 					}
 				}
 			}

@@ -397,11 +397,12 @@ namespace DMSForms
 
         private void RowUstawDostep(int par_nrwiersz, int licz_wierszy)
         {
-            // Edit and preview are enabled only when exactly one row is selected.
+            // Edit, preview and delete are enabled only when exactly one row is selected.
             if (par_nrwiersz >= 0 && licz_wierszy == 1)
             {
                 butKarEdycja.Enabled = true;
                 butKarPodglad.Enabled = true;
+                butKarUsun.Enabled = true;
                 // Edit is offered only when the current user is both u0 and u2 and u3 is empty.
                 // Otherwise preview replaces it, and in the non-owner case delete is disabled too.
                 // These cells must not hold DBNull, because .Value.ToString() is called on them.

@@ -74,6 +74,9 @@ namespace DMSForms
         /// </summary>
         public void panWydruk_Shown(object sender, EventArgs e)
         {
+            // Panel boczny bez zapamiętanej szerokości: połowa szerokości okna głównego.
+            if (akt_zrodlo != "raport")
+                akt_zasobnik.Width = akt_zasobnik.Parent.Width / 2;
             if (ParProg.RapOknoUstaw)
             {
                 podglad.ZoomMode = ParProg.RapOknoWidok;

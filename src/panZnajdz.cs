@@ -236,8 +236,8 @@ namespace DMSForms
                         {
                             akt_grid.Rows[wiersz_p].Selected = true;
                         }
-
-                        znaleziony = false;
+                        else
+                            znaleziony = false;
                     }
 
                     wiersz_p += 1;
@@ -247,9 +247,9 @@ namespace DMSForms
 
             }
             
-                // The scan ran past the last row. In find-all mode this always happens, so the
-                // message appears there too. The next click restarts from the top.
-                if (wiersz_p == akt_grid.Rows.Count)
+                // The scan ran past the last row without a match on it. In find-all mode only a
+                // match on the last row stops the message. The next click restarts from the top.
+                if (wiersz_p == akt_grid.Rows.Count && znaleziony == false)
             {
 
                 this.labWynik.Text = "nie znaleziono";

@@ -223,4 +223,57 @@ namespace DMSForms.Tests
             Assert.Equal("F2", lista.SelectedRows[0].Cells["dok_numer"].Value);
         }
     }
+
+    public class KartotekaPrzyciskiTests : IClassFixture<BazaDokumentow>
+    {
+        private readonly BazaDokumentow baza;
+
+        public KartotekaPrzyciskiTests(BazaDokumentow baza)
+        {
+            this.baza = baza;
+        }
+
+        [Fact]
+        public void OwnNewDocumentCanBeDeleted()
+        {
+            karFORMS okno = baza.Otworz("admin", "rdx1", 1);
+            BazaDokumentow.Nowy(okno, "U1");
+            Okna.Wywolaj(okno, "mnuFORMSOdswiez_Click", null, EventArgs.Empty);
+            ToolStripButton usun = Okna.Pole<ToolStripButton>(okno, "butKarUsun");
+            Assert.True(usun.Enabled);
+            Okna.Odpowiedz = DialogResult.Yes;
+            Okna.Obsluz(() => usun.PerformClick());
+            Assert.Equal("", FunBaza.ExecuteSelectStr("SELECT dok_numer FROM for_dokumenty WHERE dok_numer = 'U1'", ""));
+        }
+
+        [Fact]
+        public void DocumentPreviewPanelIsWideEnoughForThePage()
+        {
+            karFORMS okno = baza.Otworz("admin", "rdx1", 1);
+            BazaDokumentow.Nowy(okno, "W1");
+            Okna.Wywolaj(okno, "mnuFORMSOdswiez_Click", null, EventArgs.Empty);
+            BazaDokumentow.Zaznacz(okno, "W1");
+            Okna.Obsluz(() => Okna.Wywolaj(okno, "mnuFORMSWydrukDok_Click", null, EventArgs.Empty));
+            Assert.Empty(Okna.Komunikaty);
+            Assert.Equal(okno.MdiParent.Width / 2, Okna.Pole<Panel>(okno, "pan_panel").Width);
+        }
+
+        [Fact]
+        public void SeveralFilesAreAddedAtOnceAndLaterAddsWork()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dms_zal_" + Guid.NewGuid().ToString("N"))).FullName;
+            foreach (string nazwa in new[] { "a.png", "c.png" })
+                using (Bitmap obraz = new Bitmap(20, 10))
+                    obraz.Save(Path.Combine(folder, nazwa), ImageFormat.Png);
+            File.WriteAllText(Path.Combine(folder, "b.txt"), "nie obraz");
+            karFORMS okno = baza.Otworz("admin", "rdx1", 1);
+            Okna.Obsluz(() => Okna.Wywolaj(okno, "butKarNowy_Click", null, EventArgs.Empty));
+            Okna.Pole<TabControl>(okno, "tabFORMS").SelectedIndex = 1;
+            Okna.Obsluz(() => Okna.Wywolaj(okno, "menuPlikiDodajPlik_Click", null, EventArgs.Empty), okno2 => { Okna.WybierzPlik(folder)(okno2); Okna.WybierzPlik("\"a.png\" \"b.txt\"")(okno2); });
+            Assert.NotNull(Okna.Pole<PictureBox>(okno, "pboxPodglad").Image);
+            // Podgląd przechodzi na b.txt (nie obraz: pusty podgląd), potem dodany zostaje c.png.
+            Okna.Obsluz(() => Okna.Wywolaj(okno, "menuPlikiDodajPlik_Click", null, EventArgs.Empty), Okna.WybierzPlik(Path.Combine(folder, "c.png")));
+            Assert.Equal("a,b,c", string.Join(",", Okna.Pole<ListView>(okno, "lstPliki").Items.Cast<ListViewItem>().Select(i => i.Text)));
+        }
+    }
 }

@@ -1,6 +1,8 @@
+using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using CoolPrintPreview;
 using Xunit;
@@ -174,7 +176,7 @@ namespace DMSForms.Tests
         public void FindPanelSelectsMatchingRow()
         {
             Form karta = new Form { Name = "karWIDOK" };
-            DataGridView grid = new DataGridView { Dock = DockStyle.Fill, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
+            DataGridView grid = new DataGridView { Dock = DockStyle.Fill, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AllowUserToAddRows = false };
             grid.Columns.Add("nazwa", "Nazwa");
             grid.Rows.Add("Faktura");
             grid.Rows.Add("Pismo żółte");
@@ -190,16 +192,28 @@ namespace DMSForms.Tests
             Okna.Pole<TextBox>(znajdz, "txtSzukaj").Text = "ŻÓŁ";
             Okna.Pole<Button>(znajdz, "butSzukaj").PerformClick();
             Assert.Equal(1, grid.SelectedRows[0].Index);
+
+            // Trafienie w ostatnim wierszu: szukaj dalej i znajdź wszystkie.
+            Okna.Pole<TextBox>(znajdz, "txtSzukaj").Text = "umowa";
+            Okna.Pole<Button>(znajdz, "butSzukaj").PerformClick();
+            Assert.Equal("2|", grid.SelectedRows[0].Index + "|" + Okna.Pole<Label>(znajdz, "labWynik").Text);
+            Okna.Pole<CheckBox>(znajdz, "cbWszystkie").Checked = true;
+            Okna.Pole<CheckBox>(znajdz, "cbPoczatek").Checked = true;
+            Okna.Pole<TextBox>(znajdz, "txtSzukaj").Text = "a";
+            Okna.Pole<Button>(znajdz, "butSzukaj").PerformClick();
+            Assert.Equal("0,2|", string.Join(",", grid.SelectedRows.Cast<DataGridViewRow>().Select(w => w.Index).OrderBy(i => i)) + "|" + Okna.Pole<Label>(znajdz, "labWynik").Text);
             karta.Close();
         }
 
         [Fact]
         public void ImageBecomesOnePagePdf()
         {
-            string png = Path.GetTempFileName() + ".png";
+            // W folderze tymczasowym programu, jak zapisany załącznik (ścieżka z "\\").
+            string png = ParProg.FolderTemp + Guid.NewGuid().ToString("N") + ".png";
             using (Bitmap obraz = new Bitmap(200, 100))
-                obraz.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-            Assert.True(FunSys.PlikGrafToPdf(png, png + ".pdf"));
+            using (FileStream plik = File.Create(png))
+                obraz.Save(plik, System.Drawing.Imaging.ImageFormat.Png);
+            Okna.Obsluz(() => Assert.True(FunSys.PlikGrafToPdf(png, png + ".pdf")));
             using (var pdf = PdfSharp.Pdf.IO.PdfReader.Open(png + ".pdf"))
                 Assert.Equal(1, pdf.PageCount);
 
