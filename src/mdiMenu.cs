@@ -131,6 +131,7 @@ namespace DMSForms
 			Update();
 			UstawAdminTryb();
 			ParProg.OdczytUser();
+			UstawWidok();
 
 			List<string> lista = new List<string>();
 			TreeMenuPopulate(lista);
@@ -819,10 +820,10 @@ namespace DMSForms
 	private void panWczytaj_VisibleChanged(object sender, EventArgs e)
 	{
 		splitWczytaj.Visible = panWczytaj.Visible;
-		if (panWczytaj.Visible == false)
+		if (panPanel.Visible == false)
 		{
-			foreach (System.Windows.Forms.Control ctl in panWczytaj.Controls)
-			{ panWczytaj.Controls.Remove(ctl); }
+			foreach (System.Windows.Forms.Control ctl in panPanel.Controls)
+			{ panPanel.Controls.Remove(ctl); }
 		}
 	}
 
@@ -846,6 +847,15 @@ namespace DMSForms
 		if (form_dok != null) { form_dok.Close(); }
 		Update();
 		UstawAdminTryb();
+	}
+
+	/// <summary>
+	/// Zapamiętany widok (ParProg.OdczytUser): menu użytkownika i linia statusu.
+	/// </summary>
+	private void UstawWidok()
+	{
+		mnuWidokMenu.Checked = panTree.Visible = ParProg.WidokLeweMenu;
+		mnuWidokStatus.Checked = statusMenu.Visible = ParProg.WidokLiniaStatusu;
 	}
 
 	private void UstawAdminTryb()
@@ -1703,6 +1713,9 @@ namespace DMSForms
 	
 	private void mnuSlownikiUzytkownicy_Click(object sender, EventArgs e)
 	{
+		Form sls2 = new sloSLOWNIK("db_users_grupy");
+		sls2.Owner = this;
+		sls2.Show();
 	}
 
 	private void mnuSlownikiDokumenty_Click(object sender, EventArgs e)

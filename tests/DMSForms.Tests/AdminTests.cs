@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -56,6 +57,17 @@ namespace DMSForms.Tests
             }
             Assert.Equal("1,2", Stan("SELECT CONVERT(nvarchar(10), rej_id) FROM for_rejestry ORDER BY rej_id"));
             Assert.Equal("", Stan("SELECT nazwa FROM db_users WHERE user_id = 4 UNION SELECT nazwa FROM slo_dokumenty WHERE dok_id = 2"));
+            okno.Close();
+        }
+
+        [Fact]
+        public void UsersRootOpensUsersGroupDictionary()
+        {
+            ParProg.TrybAdmin = true;
+            okno = Glowne.Otworz();
+            drzewo = Okna.Pole<TreeView>(okno, "treeMenu");
+            Menu("pux0", "MenuTreeItemWlas_Click");
+            Assert.Equal("Grupy pracowników", okno.OwnedForms.OfType<sloSLOWNIK>().Single().Text);
             okno.Close();
         }
 

@@ -75,6 +75,38 @@ namespace DMSForms.Tests
             Assert.Equal("rux1", drzewo.SelectedNode.Tag);
             okno.Close();
         }
+
+        [Fact]
+        public void HiddenStatusLineAndSideMenuStayHiddenAtNextStart()
+        {
+            mdiMenu okno = Glowne.Otworz();
+            string[] przelaczniki = { "mnuWidokStatus", "mnuWidokMenu" };
+            foreach (string pozycja in przelaczniki)
+                Okna.Pole<ToolStripMenuItem>(okno, pozycja).PerformClick();
+            okno.Close();
+
+            okno = Glowne.Otworz();
+            Assert.Equal(new[] { false, false, false, false }, new[] { Okna.Pole<StatusStrip>(okno, "statusMenu").Visible, Okna.Pole<Panel>(okno, "panTree").Visible,
+                Okna.Pole<ToolStripMenuItem>(okno, "mnuWidokStatus").Checked, Okna.Pole<ToolStripMenuItem>(okno, "mnuWidokMenu").Checked });
+            foreach (string pozycja in przelaczniki)
+                Okna.Pole<ToolStripMenuItem>(okno, pozycja).PerformClick();
+            okno.Close();
+        }
+
+        [Fact]
+        public void HelpPanelClosesAndOpensAgain()
+        {
+            mdiMenu okno = Glowne.Otworz();
+            Panel wczytaj = Okna.Pole<Panel>(okno, "panWczytaj");
+            for (int i = 0; i < 2; i++)
+            {
+                Okna.Obsluz(() => Okna.Wywolaj(okno, "menuPomocSpis_Click", null, EventArgs.Empty));
+                panPomoc pomoc = wczytaj.Controls.OfType<panPomoc>().Single();
+                Okna.Obsluz(() => Okna.Pole<ToolStripButton>(pomoc, "butPomocZamknij").PerformClick());
+                Assert.Equal(new[] { true, false }, new[] { pomoc.IsDisposed, wczytaj.Visible });
+            }
+            okno.Close();
+        }
     }
 
     public class DrzewoTests : IClassFixture<BazaDokumentow>
