@@ -505,8 +505,6 @@ namespace DMSForms
 						// preview empty through the catch.
 						pboxPodglad.Image = Image.FromStream(str);			//	Konwersja na obraz !!!
 						str.Close();
-						// For database items the Tag gets the display name rather than a path, so
-						// menuObrazOtworzZ_Click's File.Exists check only passes for local files.
 						pboxPodglad.Tag = lstPliki.SelectedItems[0].Text;			//	Ustaw nazwę pliku.
 					}
 					catch
@@ -539,12 +537,7 @@ namespace DMSForms
 		//	Otwórz za pomoca z segregatora.
 		void menuObrazOtworzZ_Click(object sender, EventArgs e)
 		{
-			string st_plik = pboxPodglad.Tag.ToString();
-			if(File.Exists(st_plik)==false)
-			{	MessageBox.Show(this , "Brak pliku lub dostepu do pliku: " + st_plik + ". Sprawdź czy plik w podanej lokalizacji istnieje i czy masz wymagane uprawnienia dostępu do pliku." , "Brak pliku" , MessageBoxButtons.OK , MessageBoxIcon.Error);
-				return;
-			}
-			FunSys.OtworzZaPomoca(st_plik);
+			menuPlikiOtworzZ_Click(sender , e);
 		}
 		
 		//	Otwórz plik z segregatora.

@@ -275,5 +275,38 @@ namespace DMSForms.Tests
             Okna.Obsluz(() => Okna.Wywolaj(okno, "menuPlikiDodajPlik_Click", null, EventArgs.Empty), Okna.WybierzPlik(Path.Combine(folder, "c.png")));
             Assert.Equal("a,b,c", string.Join(",", Okna.Pole<ListView>(okno, "lstPliki").Items.Cast<ListViewItem>().Select(i => i.Text)));
         }
+
+        [Fact]
+        public void StoredImageIsOpenedWithFromThePreviewMenu()
+        {
+            string obraz = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dms_zal_" + Guid.NewGuid().ToString("N"))).FullName, "skan.png");
+            using (Bitmap bitmapa = new Bitmap(20, 10))
+                bitmapa.Save(obraz, ImageFormat.Png);
+            byte[] zawartosc = File.ReadAllBytes(obraz);
+            karFORMS okno = baza.Otworz("admin", "rdx1", 1);
+            Okna.Obsluz(() =>
+            {
+                Okna.Wywolaj(okno, "butKarNowy_Click", null, EventArgs.Empty);
+                Okna.Wywolaj(okno, "menuPlikiDodajPlik_Click", null, EventArgs.Empty);
+                Okna.Pole<TextBox>(okno, "txtdok_numer").Text = "O1";
+                Okna.Pole<DataGridView>(okno, "gridPola").Rows[0].Cells["colParWartosc"].Value = "Kancelaria";
+                Okna.Pole<ComboBox>(okno, "cmbdo").SelectedIndex = 0;
+                Okna.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty);
+            }, Okna.WybierzPlik(obraz));
+            File.Delete(obraz);
+            string zapis = Okna.Pulpit();
+            Okna.Wywolaj(okno, "mnuFORMSOdswiez_Click", null, EventArgs.Empty);
+            BazaDokumentow.Zaznacz(okno, "O1");
+            Okna.Obsluz(() => Okna.Wywolaj(okno, "butKarEdycja_Click", null, EventArgs.Empty));
+            Okna.Pole<TabControl>(okno, "tabFORMS").SelectedIndex = 1;
+            Okna.Pole<ListView>(okno, "lstPliki").Items[0].Selected = true;
+            Assert.NotNull(Okna.Pole<PictureBox>(okno, "pboxPodglad").Image);
+            Okna.Obsluz(() => Okna.Wywolaj(okno, "menuObrazOtworzZ_Click", null, EventArgs.Empty));
+            Assert.Empty(Okna.Komunikaty);
+            Assert.True(SpinWait.SpinUntil(() => File.Exists(zapis) && File.ReadAllText(zapis).EndsWith("\n\n"), 5000));
+            string[] wpis = File.ReadAllLines(zapis);
+            Assert.Equal("xdg-open", wpis[0]);
+            Assert.Equal(zawartosc, File.ReadAllBytes(wpis[1]));
+        }
     }
 }
