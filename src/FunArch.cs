@@ -140,12 +140,17 @@ namespace DMSForms
                 {
                     warunek = warunek + col.ColumnName + " = ";
 
-                    // Only Char and String values are quoted, with each ' doubled. Example: O'Neil
-                    // becomes 'O''Neil'. Other types are written through Convert.ToString.
-                    if (col.DataType == System.Type.GetType("System.Char") | col.DataType == System.Type.GetType("System.String"))
+                    // Char and String values are quoted, with each ' doubled. Example: O'Neil
+                    // becomes 'O''Neil'. DateTime values are quoted in sortable form, nulls become
+                    // IS NULL. Other types are written through Convert.ToString.
+                    if (par_wiersz.IsNull(col.Ordinal))
+                        warunek = warunek.Substring(0, warunek.Length - 3) + " IS NULL";
+                    else if (col.DataType == System.Type.GetType("System.Char") | col.DataType == System.Type.GetType("System.String"))
                         warunek = warunek + "\'" + par_wiersz[col.ColumnName].ToString().Replace("'", "''") + "\'";
+                    else if (col.DataType == System.Type.GetType("System.DateTime"))
+                        warunek = warunek + "\'" + ((DateTime)par_wiersz[col.ColumnName]).ToString("s") + "\'";
                     else
-                        warunek += System.Convert.ToString(par_wiersz[col.ColumnName]);
+                        warunek += System.Convert.ToString(par_wiersz[col.ColumnName], System.Globalization.CultureInfo.InvariantCulture);
 
                     warunek += " And ";
                 }
@@ -221,7 +226,7 @@ namespace DMSForms
                     if (par_wiersz.IsNull(col.Ordinal))
                         wartosci += "null";
                     else
-                        wartosci += par_wiersz[col.ColumnName].ToString();
+                        wartosci += System.Convert.ToString(par_wiersz[col.ColumnName], System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 wartosci += ",";
