@@ -2081,15 +2081,16 @@ namespace DMSForms
             string fordr = FunRapSys.ParametrOdczyt("order", grid );
             string fkier = FunRapSys.ParametrOdczyt("kierunek", grid );
 
-            if ( par_kartoteka == "rapKADOK" )
+            if ( par_kartoteka == "rapKADOK" | par_kartoteka == "rapFORMS" )
             {
                 fun = "rej_order";
                 // Choices are matched by substring in a fixed order, so the first test that
                 // matches wins. In the numeric lists "Numer" is tested before "Nazwa", and a
-                // choice containing both words is sorted by number.
+                // choice containing both words is sorted by number. The register query (rapFORMS)
+                // has no kon_nazwa, so there "Nazwa kontrahenta" keeps rej_order.
                 if ( fordr.IndexOf("Lp. rejestru") >= 0 ) fun = "rej_order ASC" ;
                 else if ( fordr.IndexOf("Data dokumentu") >= 0 ) fun = "dok_data ASC" ;
-                else if ( fordr.IndexOf("Nazwa kontrahenta") >= 0 ) fun = "kon_nazwa ASC, dok_data" ;
+                else if ( fordr.IndexOf("Nazwa kontrahenta") >= 0 & par_kartoteka == "rapKADOK" ) fun = "kon_nazwa ASC, dok_data" ;
                 else if ( fordr.IndexOf("Wprowadził") >= 0 ) fun = "u0__symbol ASC, rej_data" ;
                 else if ( fordr.IndexOf("Posiada") >= 0 ) fun = "u2__symbol ASC" ;
             }
