@@ -255,9 +255,10 @@ namespace DMSForms {
                 prostokat.Y += prostrekt.Height;
                 prostokat.Height -= prostrekt.Height;
             }
-            // An area under half a page is raised to a full page so a large image is not squeezed;
-            // it then fails to fit and is moved to the next page.
-            if (prostokat.Height < wys_strony / 2) { prostokat.Height = wys_strony; }
+            // An area taken from the remaining room (max_lini zero or below) under half a page is
+            // raised to a full page so a large image is not squeezed; it then fails to fit and is
+            // moved to the next page.
+            if (max_lini <= 0 && prostokat.Height < wys_strony / 2) { prostokat.Height = wys_strony; }
             // Negative max_lini keeps the image's aspect ratio by shrinking whichever side is too
             // large; e.g. a 200x100 image in a 400x400 box has ratio 0.5 against 1, so its height
             // becomes 400*0.5 = 200.
@@ -367,8 +368,8 @@ namespace DMSForms {
                 prostokat.Width = dl;
                 prosteg.Width = dl;
                 for (int i = 0; i < il; i++) {
-                    prostokat.X = prostokat.Left + i * dl;
-                    prosteg.X = prosteg.Left + i * dl;
+                    prostokat.X = x + i * dl;
+                    prosteg.X = x + i * dl;
                     e.Graphics.DrawString(tekst_nad[i], drukFont, new SolidBrush(fore_color), prostokat, format);
                     prostrekt.X = prostokat.X; prostrekt.Width = prostokat.Width;
                     pdfDrawString(gfx, tekst_nad[i], drukFont, new SolidBrush(fore_color), prostrekt, format);
@@ -462,7 +463,7 @@ namespace DMSForms {
                         if (j < sps.Length - 1) s += ss;
                     }
                    
-                } else if (par_typ.Substring(0, 4) == "data") {
+                } else if (par_typ.StartsWith("data", StringComparison.Ordinal)) {
                     if (!Convert.IsDBNull(rd[par_pole])) {
                         DateTime wd = (DateTime)rd[par_pole];
                         s = wd.ToShortDateString();
@@ -470,7 +471,7 @@ namespace DMSForms {
                     }else
                         s = "";
 
-                } else if (par_typ.Substring(0, 3) == "tak") {
+                } else if (par_typ.StartsWith("tak", StringComparison.Ordinal)) {
                     if (!Convert.IsDBNull(rd[par_pole])) {
                         // "tak" prints "Tak" only for true; "tak/nie" also prints "Nie" for false;
                         // null always gives empty text.
@@ -541,6 +542,10 @@ namespace DMSForms {
             } else if (list_wydrukowany[par_lp] < 0) {
                 TabWiersz(lista, rd);
                 dalej = TabWiersz("", x_proc, szer_proc, 0, true, lista, e, gfx, dalej, par_lp++);
+                if (dalej && !rd.Read()) {
+                    par_lp++;
+                    return dalej;
+                }
             }
             if (dalej) {
                 do {
@@ -581,6 +586,10 @@ namespace DMSForms {
             } else if (list_wydrukowany[par_lp] < 0) {
                 TabWiersz(lista, rd);
                 dalej = TabWiersz(sekcja, x_proc, szer_proc, 0, true, lista, e, gfx, dalej, par_lp++);
+                if (dalej) {
+                    tab_przes++;
+                    if (!rd.Read()) { list_tabdruk.Add(NazwaTabeli(rd)); tab_przes = 0; tab_ost = ""; return dalej; }
+                }
             }
             bool rdok;      //uwaga: dzwigniki otwierane dwa razy byly problemy z poprawo przejsciem do nast rekordu
             rdok = true;
