@@ -141,8 +141,12 @@ namespace DMSForms {
 			grpBaza.Enabled = true;
 			ListViewItem ListItem = new ListViewItem();
 			// The default name counts existing items: with two entries the new one is "Połączenie
-			// 3".
-			ListItem.Text = "Połączenie "+ ((lstPolaczenia.Items.Count)+1).ToString();
+			// 3", or the next higher number not already in the list.
+			int nr = (lstPolaczenia.Items.Count)+1;
+			while (NazwaZajeta("Połączenie "+ nr.ToString())) {
+				nr++;
+			}
+			ListItem.Text = "Połączenie "+ nr.ToString();
 			lstPolaczenia.Items.Add(ListItem);
 			lstPolaczenia.Items[(lstPolaczenia.Items.Count)-1].Selected = true;
 			// wstepne wpisy podstawowych znanych
@@ -155,6 +159,15 @@ namespace DMSForms {
 			lstPolaczenia_SelectedIndexChanged(sender, e);
 			
 			lstPolaczenia.Items[(lstPolaczenia.Items.Count)-1].BeginEdit();
+		}
+
+		private bool NazwaZajeta(string nazwa) {
+			foreach (ListViewItem item in lstPolaczenia.Items) {
+				if (string.Equals(item.Text, nazwa, StringComparison.OrdinalIgnoreCase)) {
+					return true;
+				}
+			}
+			return false;
 		}
 
 		// USUWANIE POLACZENIA DANYCH
@@ -391,7 +404,6 @@ namespace DMSForms {
 		}
 		
 		private void butOK_Click(object sender, EventArgs e) {
-			DialogResult = DialogResult.OK;
 			// Apply still enabled means unsaved edits, which are saved before closing.
 			if (butZastosuj.Enabled) {
 				// wymuś zastosowanie
@@ -404,9 +416,11 @@ namespace DMSForms {
 					txtBazaLogin.Text,
 					txtBazaHaslo.Text
 				)) {
+					DialogResult = DialogResult.OK;
 					Close();
 				}
 			} else {
+				DialogResult = DialogResult.OK;
 				Close();
 			}
 		}
