@@ -100,8 +100,8 @@ namespace DMSForms
                     cbblokada.Checked = FunBaza.ToBoolean(dbR["blokada"]);
                     cbnumedycja.Checked = FunBaza.ToBoolean(dbR["numer_edycja"]);
                 }
+                dbR.Close();
             }
-            dbR.Close();
         }
 
 
@@ -110,6 +110,10 @@ namespace DMSForms
         {
             string skladnik = "";
             int x = par_szablon.IndexOf(par_separator);
+            if (x < 0 & par_szablon.Length > 0)
+            {
+                cmbsklad1.Text = par_szablon;
+            }
             if (x > 0)
             {
                 skladnik = par_szablon.Substring(0, x);
