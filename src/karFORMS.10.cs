@@ -578,6 +578,7 @@ namespace DMSForms
 			string[] st_plik = PlikiTmpZalacznika();
 			// Only the first selected file is used. The menu enables saving only for a single
 			// selection.
+			if(st_plik.Length == 0) return;
 			string st_nowynazwa = st_plik[0];
 			if(File.Exists(st_nowynazwa))
 			{	
@@ -614,6 +615,7 @@ namespace DMSForms
 		void menuObrazWlasciwosci_Click(object sender, EventArgs e)
 		{
 			string[] st_plik = PlikiTmpZalacznika();
+			if(st_plik.Length == 0) return;
 			string st_nowynazwa = st_plik[0];
 			if(File.Exists(st_nowynazwa)) FunSys.ShowFileProperties(st_nowynazwa);
 		}
@@ -631,6 +633,7 @@ namespace DMSForms
 
 			// Only the first file is checked. Later files are passed to the mail call even if
 			// missing.
+			if(st_plik.Length == 0) return;
 			if(File.Exists(st_plik[0])==false)
 			{	MessageBox.Show(this , "Brak pliku lub dostępu do pliku: " + st_plik[0] + ". Sprawdź czy plik w podanej lokalizacji istnieje i czy masz wymagane uprawnienia dostępu." , "Brak pliku" , MessageBoxButtons.OK , MessageBoxIcon.Error);
 				return;
@@ -664,6 +667,7 @@ namespace DMSForms
 			string[] pdf_plik = new string[orginal_plik.Length];
 			
 			//	Czy coś jest w pbox.
+			if(orginal_plik.Length == 0) return;
 			if(File.Exists(orginal_plik[0])==false)
 			{	MessageBox.Show(this , "Brak pliku lub dostępu do pliku: " + orginal_plik[0] + ". Sprawdź czy plik w podanej lokalizacji istnieje i czy masz wymagane uprawnienia dostępu." , "Brak pliku" , MessageBoxButtons.OK , MessageBoxIcon.Error);
 				return;
