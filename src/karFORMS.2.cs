@@ -737,7 +737,7 @@ namespace DMSForms {
 					return false;
 				} else if (value == DialogResult.Yes) {
 					tabDokument.Refresh(); tabDokument.Update();
-					if (!DokumentAllZapisz(false)) { return false; }
+					if (!DokumentAllZapisz(false)) { butZastosuj.Enabled = true; return false; }
 				}
 				butZastosuj.Enabled = false;
 				tabDokument.Refresh(); tabDokument.Update();
