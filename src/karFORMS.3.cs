@@ -253,11 +253,10 @@ namespace DMSForms
 				{
 					this.txtdok_numer.Text = "";
 				}
-				// Both sides are wrapped as ",list'" and ",id'", so a document id matches only a
-				// whole comma-separated entry. Example: list "3,12" becomes ",3,12'" and contains
-				// ",12'" but not ",2'". Note that only the last entry can match, because the probe
-				// ends with the closing quote.
-				if (ParBaza.UserDosWstepnaRejestracja == "wszystkie" | ("," + ParBaza.UserDosWstepnaRejestracja + "'").IndexOf("," + this.ParDok.dok_id.ToString() + "'") >= 0)
+				// Both sides are wrapped as ",list," and ",id,", so a document id matches only a
+				// whole comma-separated entry. Example: list "3,12" becomes ",3,12," and contains
+				// ",12," and ",3," but not ",2,".
+				if (ParBaza.UserDosWstepnaRejestracja == "wszystkie" | ("," + ParBaza.UserDosWstepnaRejestracja + ",").IndexOf("," + this.ParDok.dok_id.ToString() + ",") >= 0)
 				{
 					this.labDyspozycja.Text = "Dyspozycja przekazania (wstępna rejestracja)";
 					this.ParDok.wstepna_rejestracja = true;
