@@ -277,9 +277,9 @@ namespace DMSForms
                 var bool1 = new DataGridViewCheckBoxCell();
                 grid.Rows[par_lp - 1].Cells.RemoveAt(2); grid.Rows[par_lp - 1].Cells.Insert(2, bool1);
                 grid.Rows[par_lp - 1].Cells[2].Value = false;
-                // The checkbox is ticked when the template default or the saved value is exactly
-                // "Tak"; anything else gives false.
-                if (par_lista == "Tak" | par_wartosc == "Tak")
+                // The checkbox is ticked when the template default (new form) or the saved value
+                // (saved form) is exactly "Tak"; anything else gives false.
+                if (par_forid > 0 ? par_wartosc == "Tak" : par_lista == "Tak")
                     grid.Rows[par_lp - 1].Cells[2].Value = true;
             }
             else if (par_typ == "Liczba")
