@@ -191,10 +191,10 @@ namespace DMSForms
                     }
                     if (tmpGridRow.Cells["colParKolumna"].Value.ToString().Length > 0)
                     {
-                        sTmpWartosc = tmpGridRow.Cells["colParWartosc"].Value.ToString();
+                        sTmpWartosc = Convert.ToString(tmpGridRow.Cells["colParWartosc"].Value);
 
                         //Dla typu Data zapisuje tylko datę, bez czasu.
-                        if (tmpGridRow.Cells["colParTyp"].Value.ToString() == "Data")
+                        if (tmpGridRow.Cells["colParTyp"].Value.ToString() == "Data" && sTmpWartosc.Length > 0)
                         {
                             dTmpData = Convert.ToDateTime(sTmpWartosc);
                             sTmpWartosc = dTmpData.ToShortDateString();
@@ -287,7 +287,7 @@ namespace DMSForms
                     }
                 }
 
-                sTmpPomoc = cmbdo.Text.Substring(0, 4);
+                sTmpPomoc = cmbdo.Text.PadRight(4).Substring(0, 4);
 
                 if (bSugest)
                 {
@@ -402,7 +402,7 @@ namespace DMSForms
             }
 
             nTmpUserMaId = 0;
-            sTmpPomoc = cmbdo.Text.Substring(0, 4);
+            sTmpPomoc = cmbdo.Text.PadRight(4).Substring(0, 4);
             if (sTmpPomoc == "-z->" | sTmpPomoc == "=z=>") nTmpUserMaId = ParDok.user_tak;
             if (sTmpPomoc == "<-z-" | sTmpPomoc == "<=z=") nTmpUserMaId = ParDok.user_nie;
             if (FunBaza.ExecuteSelectBool("SELECT blokada FROM for_rejestry WHERE rej_id = " + ParDok.rej_id.ToString(), false, true))
@@ -515,7 +515,7 @@ namespace DMSForms
                         sTmpSql_UpdateDok = sTmpSql_UpdateDok.Replace("@dok_pole5", sTmpPole5);
                         sTmpSql_UpdateDok = sTmpSql_UpdateDok.Replace("@user_id_od", FunSys.PodstawNullStr(cmbod.SelectedValue, "null"));
                         sTmpSql_UpdateDok = sTmpSql_UpdateDok.Replace("@user_id_do", FunSys.PodstawNullStr(cmbdo.SelectedValue, "null"));
-                        sTmpSql_UpdateDok = sTmpSql_UpdateDok.Replace("@dok_goto_lp", cmbdo.Text.Substring(0, 4) == "<===" ? ParDok.goto_lp.ToString() : "null");
+                        sTmpSql_UpdateDok = sTmpSql_UpdateDok.Replace("@dok_goto_lp", cmbdo.Text.PadRight(4).Substring(0, 4) == "<===" ? ParDok.goto_lp.ToString() : "null");
                         FunBaza.ExecuteNonQueryInTrans(sTmpSql_UpdateDok, tmpConn, tmpTran);
 
                         //...i ewentualnie zapisuje sobie w obiegu...
@@ -547,7 +547,7 @@ namespace DMSForms
             {
                 try
                 {
-                    if (tmpTran.Connection != null)
+                    if (tmpTran != null && tmpTran.Connection != null)
                     {
                         tmpTran.Rollback();
                         FunSys.ErrorHandler(ex, "Błąd dodawania rekordu", sTmpSql_UpdateDok);
@@ -562,9 +562,15 @@ namespace DMSForms
                 }
                 blok_sukces = false;
             }
-            tmpConn.Close();
-            tmpConn.Dispose();
-            tmpTran.Dispose();
+            if (tmpConn != null)
+            {
+                tmpConn.Close();
+                tmpConn.Dispose();
+            }
+            if (tmpTran != null)
+            {
+                tmpTran.Dispose();
+            }
 
             //Zapisanie plików - tylko gdy dokument jest ZAPISANY
             DokumentPlikiZapisz(blok_sukces, ParDok.for_id, ParDok.dok_wersja, ParDok.dok_obieg);
