@@ -152,7 +152,6 @@ CREATE TABLE for_dokumenty_decyzje (
     PRIMARY KEY (for_id, lp)
 )
 GO
--- no primary key: a re-saved preliminary registration adds a second lp -1 row (karFORMS.7.cs)
 CREATE TABLE for_dokumenty_obieg (
     for_id bigint NOT NULL,
     dok_wersja int DEFAULT 0 NOT NULL,

@@ -319,13 +319,15 @@ namespace DMSForms
                 //
                 if (par_wstrej)
                 {
+                    sql = "DELETE FROM for_dokumenty_obieg WHERE for_id = " + par_forid.ToString() + " And lp = -1 ";
+                    FunBaza.ExecuteNonQueryInTrans(sql, par_con, par_trans);
                     // Placeholders are filled by plain text replacement, and @przekazanie sits
                     // inside quotes, so it becomes a string literal.
                     sql = "INSERT INTO for_dokumenty_obieg (for_id, dok_wersja, lp, etap_lp, user_id, user_id_ma, user_grupa_id, edycja, goto_lp, przekazanie) VALUES (@for_id, @dok_wersja, @lp, @etap_lp, @user_id, @user_id_ma, @user_grupa_id, @edycja, @goto_lp, '@przekazanie')";
                     sql = sql.Replace("@for_id", par_forid.ToString());
                     sql = sql.Replace("@dok_wersja", par_wersja.ToString());
-                    // The manual step always gets lp = -1. The earlier DELETE spares lp -1, so on
-                    // re-save this INSERT adds a second lp -1 row next to any one already there.
+                    // The manual step always gets lp = -1. Any existing lp -1 row is removed just
+                    // before, so a re-save keeps a single manual step.
                     sql = sql.Replace("@lp", "-1");
                     sql = sql.Replace("@etap_lp", "null");
                     // @user_id_ma must be replaced before @user_id. @user_id is a prefix of
@@ -490,10 +492,13 @@ namespace DMSForms
                     //
                     sql = "SELECT * FROM for_dokumenty_obieg WHERE for_id = " + par_forid.ToString() + " AND lp > 0 ORDER BY lp ";
                     OleDbDataReader dr2 = FunBaza.ExecuteReaderInTrans(sql, par_con, par_trans);
+                    System.Collections.Generic.List<int> nrp_lista = new System.Collections.Generic.List<int>();
+                    while (dr2.Read()) { nrp_lista.Add((int)dr2["etap_lp"]); }
+                    dr2.Close();
+                    dr2.Dispose();
                     int nrw = 1;
-                    while (dr2.Read())
+                    foreach (int nrp in nrp_lista)
                     {
-                        int nrp = (int)dr2["etap_lp"];
                         // Gaps left by deletions are closed. Example: remaining etaps 1, 3, 4
                         // become 1, 2, 3. lp, goto_lp targets and decision etap_lp are all moved
                         // to the new number.
@@ -510,8 +515,6 @@ namespace DMSForms
                         }
                         nrw++;
                     }
-                    dr2.Close();
-                    dr2.Dispose();
                     //
                     nrw--;
                     sql = "UPDATE for_dokumenty  SET dok_obieg_max = " + nrw.ToString() + " WHERE for_id = " + par_forid.ToString();
