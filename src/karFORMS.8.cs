@@ -760,10 +760,13 @@ namespace DMSForms
                 catch (System.Exception moj_err)
                 {
                     // Roll back only while the transaction still has a connection.
-                    if (trans.Connection != null)
+                    if (trans != null && trans.Connection != null)
                         trans.Rollback();
-                    con.Close();
-                    con.Dispose();
+                    if (con != null)
+                    {
+                        con.Close();
+                        con.Dispose();
+                    }
                     FunSys.ErrorHandler(moj_err, "Błąd usuwania dokumentu.", sqlSelect);
                     return false;
                 }
