@@ -158,8 +158,9 @@ namespace DMSForms
                                         int user_grupa = FunBaza.ExecuteSelectInt2InTrans(komenda, 0, 0, ref goto_lp, con, tran);
                                         if (user_grupa > 0)
                                         {
-                                            komenda = "SELECT user_id FROM db_users WHERE grupa_id = " + user_grupa + " And user_id = " + user_id_zas;
+                                            komenda = "SELECT user_id FROM db_users WHERE grupa_id = " + user_grupa + " And user_id = " + user_id_zast;
                                             user_id_etap = FunBaza.ExecuteSelectIntInTrans(komenda, 0, con, tran);
+                                            lp = goto_lp;
                                         }
                                     }
                                 }
@@ -304,9 +305,9 @@ namespace DMSForms
                             drLP.Close();
                         }
 
-                        komenda = "SELECT lp FROM for_dokumenty_decyzje WHERE for_id = " + par_forid.ToString() + " And etap_lp = " + lp.ToString();
+                        komenda = "SELECT max(lp) FROM for_dokumenty_decyzje WHERE for_id = " + par_forid.ToString() + " And etap_lp = " + lp.ToString();
                         int decyzje_lp = FunBaza.ExecuteSelectIntInTrans(komenda, 0, con, tran);
-                        komenda = "SELECT count(*) FROM for_dokumenty_decyzje WHERE for_id = " + par_forid.ToString() + " And etap_lp = " + dok_obieg.ToString();
+                        komenda = "SELECT count(*) FROM for_dokumenty_decyzje WHERE for_id = " + par_forid.ToString() + " And etap_lp = " + lp.ToString();
                         int ile_decyzji = FunBaza.ExecuteSelectIntInTrans(komenda, 0, con, tran);
                         // Decision rows after the current stage's decisions are moved down by
                         // ile_decyzji, again starting from the highest lp. This frees exactly
@@ -360,13 +361,12 @@ namespace DMSForms
                                     komenda = komenda.Replace("@stary_lp", lp2.ToString());
                                     komenda = komenda.Replace("@user_id", ParBaza.UserID.ToString());
                                     komenda = komenda.Replace("@user_grupa_id", ParBaza.UserGrupa.ToString());
-                                    // Each copy goes to lp2 + n. Since n counts up from 1, the
-                                    // k-th copy lands k places after its source row, inside the
+                                    // Each copy goes to decyzje_lp + n. Since n counts up from 1,
+                                    // the k-th copy lands k places after decyzje_lp, inside the
                                     // gap of ile_decyzji left by the shift. For example, with
-                                    // source lp 7 and 8 the copies go to 8 and 10. This fills the
-                                    // gap exactly only when the source rows have consecutive lp
-                                    // values, the same number of rows as ile_decyzji.
-                                    komenda = komenda.Replace("@lp", (lp2 + n).ToString());
+                                    // decyzje_lp 8 and two source rows the copies go to 9 and 10.
+                                    // This fills the gap one row after another.
+                                    komenda = komenda.Replace("@lp", (decyzje_lp + n).ToString());
                                     FunBaza.ExecuteNonQueryInTrans(komenda, con, tran);
                                 }
                                 dr2.Close();
@@ -380,12 +380,13 @@ namespace DMSForms
                         FunBaza.ExecuteNonQueryInTrans(komenda, con, tran);
 
                         dok_obieg++;
+                        int user_id_poprz = user_id_ma;
                         user_id_ma = par_userlogin; user_id_do = 0;
                         komenda = KomendaObiegZapis("", par_forid, par_wersja, ref dok_obieg, user_id_od, user_id_ma, user_id_do, "", 0, "", 0, con, tran);
                         if (komenda.Length > 0)
                         {
                             FunBaza.ExecuteNonQueryInTrans(komenda, con, tran);
-                            komenda = "UPDATE for_dokumenty SET dok_obieg = " + dok_obieg.ToString() + ", user_id_od = " + user_id_ma.ToString() + ", user_id_ma = " + par_userlogin.ToString() + ", user_id_do = null WHERE for_id = " + par_forid.ToString();
+                            komenda = "UPDATE for_dokumenty SET dok_obieg = " + dok_obieg.ToString() + ", user_id_od = " + user_id_poprz.ToString() + ", user_id_ma = " + par_userlogin.ToString() + ", user_id_do = null WHERE for_id = " + par_forid.ToString();
                             FunBaza.ExecuteNonQueryInTrans(komenda, con, tran);
                         }
                         else 
@@ -602,10 +603,12 @@ namespace DMSForms
                     if (objs.Cells["dok_id"].Value.ToString() != dok_id.ToString()) { dok_OK = false; };
                     if (objs.Cells["xobieg"].Value.ToString() != xobieg) { dok_OK = false; };
                     if (objs.Cells["user_id_ma"].Value.ToString() != user_ma) { dok_OK = false; };
-                    // for_id and dok_obieg come from the first selected row, so this check runs
-                    // against that row on every pass of the loop.
-                    int etap_lp = FunBaza.ExecuteSelectInt("SELECT etap_lp FROM for_dokumenty_obieg WHERE for_id = " + for_id.ToString() + " And obieg_lp = " + dok_obieg.ToString(), 0, -1);
-                    string komenda = "SELECT * FROM for_dokumenty_decyzje WHERE for_id = " + for_id.ToString() + " And obieg_lp = " + dok_obieg.ToString() + " And user_id = " + ParBaza.UserID.ToString() + " And (tak is null Or tak = 0) And etap_lp = " + etap_lp.ToString();
+                    // for_id and dok_obieg are taken from the row of the current pass, so this
+                    // check runs against each selected row.
+                    long row_for_id = (long)objs.Cells["for_id"].Value;
+                    int row_dok_obieg = (int)objs.Cells["dok_obieg"].Value;
+                    int etap_lp = FunBaza.ExecuteSelectInt("SELECT etap_lp FROM for_dokumenty_obieg WHERE for_id = " + row_for_id.ToString() + " And obieg_lp = " + row_dok_obieg.ToString(), 0, -1);
+                    string komenda = "SELECT * FROM for_dokumenty_decyzje WHERE for_id = " + row_for_id.ToString() + " And obieg_lp = " + row_dok_obieg.ToString() + " And user_id = " + ParBaza.UserID.ToString() + " And (tak is null Or tak = 0) And etap_lp = " + etap_lp.ToString();
                     if (FunBaza.Exists(komenda))
                     {
                         dok_OK = false;
