@@ -196,14 +196,17 @@ namespace DMSForms
                 }
                 catch (Exception err)
                 {
-                    if (trans.Connection != null)
+                    if (trans != null && trans.Connection != null)
                     {
                         trans.Rollback();
                     }
 
                     FunSys.ErrorHandler(err, "Błąd zapisywania dyspozycji dokumentu.", err_local_txt);
-                    conn.Close();
-                    conn.Dispose();
+                    if (conn != null)
+                    {
+                        conn.Close();
+                        conn.Dispose();
+                    }
                 }
             }
             // The connection from the last transaction is closed here because the success path
