@@ -629,6 +629,8 @@ namespace DMSForms
 					// receive it, so it reaches the window only through UstawRejestr.
 					bool modyfikacja = ModifierKeys == Keys.Control;
 					akt_treemenu_tag = node.Tag.ToString();
+					if (form_dok != null)
+					{ if (form_dok.IsDisposed) form_dok = null; }
 
 					// The register window is created once and reused through UstawRejestr for
 					// later selections. Before creation, the side panel content and every other
@@ -1063,7 +1065,7 @@ namespace DMSForms
 			if (ParProg.TrybAdmin == true)
 			{	// --- TRYB ADMIN crud treewidok
 				// In admin mode names are cut to 35 characters.
-				if (text.Length > 35) { text = e.Label.Substring(0, 35); }
+				if (text.Length > 35) { text = text.Substring(0, 35); }
 				// Apostrophes are doubled for the SQL literal: a'b becomes a''b.
 				string text_sql = text.Replace("'", "''");
 	
