@@ -366,8 +366,9 @@ namespace DMSForms
                     }  // if (row.Tag != null) 
                 }  // foreach (DataGridViewRow row in gridSlo.Rows)
             }
-            catch
+            catch (Exception err)
             {
+                FunSys.ErrorHandler(err, "Błąd zapisu danych", "Tablica: " + tablica.TableName);
                 // Only an exception makes the result false. A statement whose helper reports
                 // failure leaves its row tagged, and the method still returns true.
                 wynik = false;
