@@ -21,6 +21,7 @@ namespace DMSForms.Tests
         [Fact]
         public void NewDocumentGoesThroughItsCirculation()
         {
+            FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty_pola (dok_id, lp, nazwa, typ, lista, wymagane, kolumna, etap_edycja) VALUES (1, 3, 'Pilne', 'Tak/Nie', 'Tak', 0, NULL, 0)");
             karFORMS okno = baza.Otworz("admin", "rdx1", 1);
             Okna.Obsluz(() => Okna.Wywolaj(okno, "butKarNowy_Click", null, EventArgs.Empty));
             Assert.Empty(Okna.Komunikaty);
@@ -37,6 +38,10 @@ namespace DMSForms.Tests
             Okna.Obsluz(() => Okna.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty));
             Assert.Equal(new[] { "Wprowadź wymagane dane i spróbuj ponownie" }, Okna.Komunikaty);
             pola.Rows[0].Cells["colParWartosc"].Value = "Urząd Miasta";
+            // Pole nieobowiązkowe bez daty i odznaczone pole Tak/Nie (domyślnie Tak).
+            pola.Rows[1].Cells["colParWartosc"].Value = null;
+            Assert.Equal(true, pola.Rows[2].Cells["colParWartosc"].Value);
+            pola.Rows[2].Cells["colParWartosc"].Value = false;
             Okna.Obsluz(() => Okna.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty));
             Assert.Empty(Okna.Komunikaty);
 
@@ -62,6 +67,7 @@ namespace DMSForms.Tests
             Assert.Empty(Okna.Komunikaty);
             Assert.Equal("2|", FunBaza.ExecuteSelectStr("SELECT CONVERT(nvarchar(10), user_id_ma) + '|' + COALESCE(CONVERT(nvarchar(10), user_id_do), '') FROM for_dokumenty", ""));
             pola = Okna.Pole<DataGridView>(okno, "gridPola");
+            Assert.Equal(false, pola.Rows[2].Cells["colParWartosc"].Value);
             DataGridViewRow decyzja = null;
             foreach (DataGridViewRow wiersz in pola.Rows)
                 if (wiersz.Tag.ToString() == "decyzja") decyzja = wiersz;
@@ -109,6 +115,7 @@ namespace DMSForms.Tests
                 Assert.Single(Okna.Komunikaty);
             }
             Assert.Equal("1|0,3|1,2|0", Stan());
+            Assert.Equal(2, FunBaza.ExecuteSelectInt("SELECT user_id_od FROM for_dokumenty WHERE dok_numer = 'P1'", 0, 0));
 
             // An undecided decision keeps a document out of the archive.
             BazaDokumentow.Zaznacz(okno, "P3");
@@ -119,6 +126,24 @@ namespace DMSForms.Tests
             Okna.Odpowiedz = DialogResult.Yes;
             Okna.Obsluz(() => Okna.Wywolaj(okno, "mnuFORMSArchiwum_Click", null, EventArgs.Empty));
             Assert.Equal("1|0,3|1,3|1", Stan());
+
+            // Przejęcie etapu z dwiema decyzjami: kopie decyzji stają za decyzjami tego etapu.
+            FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty_decyzje (dok_id, lp, etap_lp, akceptacja) VALUES (1, 2, 1, 'Akceptuję termin')");
+            Okna.Obsluz(() =>
+            {
+                Okna.Wywolaj(okno, "butKarNowy_Click", null, EventArgs.Empty);
+                Okna.Pole<TextBox>(okno, "txtdok_numer").Text = "D4";
+                Okna.Pole<DataGridView>(okno, "gridPola").Rows[0].Cells["colParWartosc"].Value = "Nadawca D4";
+                Okna.Wywolaj(okno, "butZapisz_Click", null, EventArgs.Empty);
+            });
+            okno = baza.Otworz("jan", "ruo2", 2);
+            Okna.Obsluz(() => Okna.Wywolaj(okno, "butKarEdycja_Click", null, EventArgs.Empty));
+            Okna.Obsluz(() => Okna.Pole<Button>(okno, "butZapisz").PerformClick());
+            okno = baza.Otworz("admin", "rdx1", 1);
+            BazaDokumentow.Zaznacz(okno, "D4");
+            Okna.Odpowiedz = DialogResult.Yes;
+            Okna.Obsluz(() => Okna.Wywolaj(okno, "mnuFORMSPrzejmij_Click", null, EventArgs.Empty));
+            Assert.Equal(new[] { "1|1|2", "2|1|2", "3|2|1", "4|2|1" }, FunBaza.TabFromSql("SELECT CONVERT(nvarchar(10), d.lp) + '|' + CONVERT(nvarchar(10), d.etap_lp) + '|' + CONVERT(nvarchar(10), d.user_id) FROM for_dokumenty_decyzje d JOIN for_dokumenty f ON d.for_id = f.for_id WHERE f.dok_numer = 'D4' ORDER BY d.lp", ""));
         }
 
         private static string Stan()

@@ -28,6 +28,19 @@ namespace DMSForms.Tests
             string rodzaj = "", lokalizacja = "", nazwa = "", login = "", haslo = "";
             Assert.True(FunReg.BaseKeyReadLogin("Połączenie " + (bazy.Length + 1), ref rodzaj, ref lokalizacja, ref nazwa, ref login, ref haslo));
             Assert.Equal(new[] { "express2008", "127.0.0.1,5432", "archiwum", "sa", "postgres" }, new[] { rodzaj, lokalizacja, nazwa, login, haslo });
+
+            // Po usunięciu wcześniejszego połączenia nowe nie dostaje nazwy istniejącego.
+            FunReg.BaseKeySaveLogin("Połączenie " + (bazy.Length + 2), "sdf", "dane", "stara", "", "");
+            FunReg.BaseKeyDelete("Połączenie " + (bazy.Length + 1));
+            Okna.Obsluz(() => { using (dlgLista dlg = new dlgLista(ParBaza.BazaPolaczenie, 0, false)) dlg.ShowDialog(); },
+                okno =>
+                {
+                    Okna.Pole<Button>(okno, "butNowe").PerformClick();
+                    Okna.Pole<TextBox>(okno, "txtBazaNazwa").Text = "nowa";
+                    Okna.Pole<Button>(okno, "butOK").PerformClick();
+                });
+            Assert.True(FunReg.BaseKeyReadLogin("Połączenie " + (bazy.Length + 2), ref rodzaj, ref lokalizacja, ref nazwa, ref login, ref haslo));
+            Assert.Equal("stara", nazwa);
         }
 
         [Fact]
