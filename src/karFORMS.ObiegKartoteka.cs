@@ -134,7 +134,7 @@ namespace DMSForms
                 if (inte_obiegsq > 0)  // istnieje wpis w tabeli otbiegu na koleny etap ale przypisany do innego usera
                 {
                     int inte_idgrup = 0;
-                    s_sql = s_sql = "SELECT user_id, user_grupa_id FROM for_dokumenty_obieg WHERE for_id = " + par_forid.ToString() + " And etap_lp = " + inte_obiegsq.ToString();
+                    s_sql = "SELECT user_id, user_grupa_id FROM for_dokumenty_obieg WHERE for_id = " + par_forid.ToString() + " And etap_lp = " + inte_obiegsq.ToString();
                     // Defaults of -1 make a vanished row return "" rather than touch another
                     // stage.
                     int inte_obiegidsq = FunBaza.ExecuteSelectInt2InTrans(s_sql, -1, -1, ref inte_idgrup, par_con, par_trans);
