@@ -387,12 +387,6 @@ namespace DMSForms
                 this.txtsymbol.Focus();
                 return false;
             }
-            Cursor.Current = Cursors.WaitCursor;
-            string str2 = "UPDATE db_users SET login = '" + this.txtlogin.Text.Replace("'", "''") + "', nazwa = '" + this.txtnazwa.Text.Replace("'", "''") + "', symbol = '" + this.txtsymbol.Text.Replace("'", "''") + "', admin = " + Convert.ToByte(this.cbadmin.Checked) + ", blokada = " + Convert.ToByte(this.cbblokada.Checked) + ", ukryj = " + Convert.ToByte(this.cbukryj.Checked) + ", wirtualny = " + Convert.ToByte(this.cbwirtualny.Checked) + ", zmianaprze = " + Convert.ToByte(this.cbzmianaprze.Checked) + ", grupa_id = " + FunSys.PodstawNullNumber(this.cmbkomorka.SelectedValue, "0") + ", stanowisko= '" + this.txtstanowisko.Text.Replace("'", "''") + "', user_id_nad = " + FunSys.PodstawNullStr(this.cmbbspu.SelectedValue, "null") + ", user_id_nad2 = " + FunSys.PodstawNullStr(this.cmbbspu2.SelectedValue, "null") + ", user_id_kon = " + FunSys.PodstawNullStr(this.cmbkonu.SelectedValue, "null") + ", user_id_nad3 = " + FunSys.PodstawNullStr(this.cmbbspu3.SelectedValue, "null") + ", telefon_wew = '" + this.txttelefon_wew.Text.Replace("'", "''") + "', telefon_kom = '" + this.txttelefon_kom.Text.Replace("'", "''") + "', pokoj_nr = '" + this.txtpokoj_nr.Text.Replace("'", "''") + "', email = '" + this.txtemail.Text.Replace("'", "''") + "', uwagi = '" + this.txtuwagi.Text.Replace("'", "''") + "', mail_dok_ma = " + Convert.ToByte(this.cbdok_mail_ma.Checked) + ", mail_dok_end = " + Convert.ToByte(this.cbdok_mail_end.Checked) + " WHERE user_id = " + par_idoso.ToString();
-            if (!FunBaza.ExecuteNonQuery(str2))
-            {
-                return false;
-            }
             if (this.akt_zmiana_hasla)
             {
                 if (this.txthaslo.Text != this.txthaslo2.Text)
@@ -417,6 +411,12 @@ namespace DMSForms
                 {
                     return false;
                 }
+            }
+            Cursor.Current = Cursors.WaitCursor;
+            string str2 = "UPDATE db_users SET login = '" + this.txtlogin.Text.Replace("'", "''") + "', nazwa = '" + this.txtnazwa.Text.Replace("'", "''") + "', symbol = '" + this.txtsymbol.Text.Replace("'", "''") + "', admin = " + Convert.ToByte(this.cbadmin.Checked) + ", blokada = " + Convert.ToByte(this.cbblokada.Checked) + ", ukryj = " + Convert.ToByte(this.cbukryj.Checked) + ", wirtualny = " + Convert.ToByte(this.cbwirtualny.Checked) + ", zmianaprze = " + Convert.ToByte(this.cbzmianaprze.Checked) + ", grupa_id = " + FunSys.PodstawNullNumber(this.cmbkomorka.SelectedValue, "0") + ", stanowisko= '" + this.txtstanowisko.Text.Replace("'", "''") + "', user_id_nad = " + FunSys.PodstawNullStr(this.cmbbspu.SelectedValue, "null") + ", user_id_nad2 = " + FunSys.PodstawNullStr(this.cmbbspu2.SelectedValue, "null") + ", user_id_kon = " + FunSys.PodstawNullStr(this.cmbkonu.SelectedValue, "null") + ", user_id_nad3 = " + FunSys.PodstawNullStr(this.cmbbspu3.SelectedValue, "null") + ", telefon_wew = '" + this.txttelefon_wew.Text.Replace("'", "''") + "', telefon_kom = '" + this.txttelefon_kom.Text.Replace("'", "''") + "', pokoj_nr = '" + this.txtpokoj_nr.Text.Replace("'", "''") + "', email = '" + this.txtemail.Text.Replace("'", "''") + "', uwagi = '" + this.txtuwagi.Text.Replace("'", "''") + "', mail_dok_ma = " + Convert.ToByte(this.cbdok_mail_ma.Checked) + ", mail_dok_end = " + Convert.ToByte(this.cbdok_mail_end.Checked) + " WHERE user_id = " + par_idoso.ToString();
+            if (!FunBaza.ExecuteNonQuery(str2))
+            {
+                return false;
             }
             string str5 = "";
             string str6 = "";
@@ -1830,12 +1830,13 @@ namespace DMSForms
                 this.lstWprowadzanie.SelectedItems[0].Checked = true;
             }
             this.lstWprowadzanie.SelectedItems[0].SubItems[1].Text = "Tylko obce";
-            this.cbWprowWlasne.Checked = true;
+            this.cbWprowWlasne.Checked = false;
+            this.cbWprowObce.Checked = true;
             foreach (ListViewItem item in this.lstWprowadzanie.Items)
             {
-                if (item.SubItems[1].Text == "(brak)")
+                if (item.SubItems[1].Text != "Tylko obce")
                 {
-                    this.cbWprowWlasne.Checked = false;
+                    this.cbWprowObce.Checked = false;
                 }
             }
         }
@@ -1847,10 +1848,11 @@ namespace DMSForms
                 this.lstWprowadzanie.SelectedItems[0].Checked = true;
             }
             this.lstWprowadzanie.SelectedItems[0].SubItems[1].Text = "Tylko własne";
+            this.cbWprowObce.Checked = false;
             this.cbWprowWlasne.Checked = true;
             foreach (ListViewItem item in this.lstWprowadzanie.Items)
             {
-                if (item.SubItems[1].Text == "(brak)")
+                if (item.SubItems[1].Text != "Tylko własne")
                 {
                     this.cbWprowWlasne.Checked = false;
                 }
@@ -2445,6 +2447,7 @@ namespace DMSForms
             this.lstWprowadzanie.SelectedItems[0].Checked = true;
             this.lstWprowadzanie.SelectedItems[0].SubItems[1].Text = "Wszystkie";
             this.cbWprowWlasne.Checked = false;
+            this.cbWprowObce.Checked = false;
         }
 
         private void txthaslo_TextChanged(object sender, EventArgs e)
@@ -2500,6 +2503,14 @@ namespace DMSForms
 
         private void tabWstrej_Enter(object sender, EventArgs e)
         {
+            if (this.lstDokumenty.Items.Count > 0)
+            {
+                this.akt_dosdok = "";
+                foreach (ListViewItem item in this.lstDokumenty.CheckedItems)
+                {
+                    this.akt_dosdok = this.akt_dosdok + item.Tag.ToString() + ",";
+                }
+            }
             this.OdczytDokumenty(this.akt_idoso, this.akt_dosdok, this.akt_uprdok);
         }
     }

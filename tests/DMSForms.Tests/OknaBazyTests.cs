@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -91,6 +93,42 @@ namespace DMSForms.Tests
             string polaczenie = ParBaza.BazaPolaczenie;
             Assert.True(Baza.Zaloguj(polaczenie, "anna", "Tajne'1"));
             Assert.True(Baza.Zaloguj(polaczenie, "admin", ""));
+
+            // Poziom jednego rejestru z menu nie zostaje zapisany jako poziom wszystkich; zaznaczony
+            // dokument zostaje po zmianie zakładki; przy różnych hasłach nic nie jest zapisane.
+            FunBaza.ExecuteNonQuery("INSERT INTO slo_dokumenty (dok_id, nazwa, grupa_id) VALUES (7, 'Wniosek', 0)");
+            FunBaza.ExecuteNonQuery("INSERT INTO for_rejestry (rej_id, nazwa, grupa_id, modyfikacja, dokumenty) VALUES (7, 'R7', 0, 'MA', '7')");
+            FunBaza.ExecuteNonQuery("INSERT INTO for_rejestry (rej_id, nazwa, grupa_id, modyfikacja) VALUES (8, 'R8', 0, 'MA')");
+            Func<string> poziomy = () => string.Join(",", FunBaza.ExecuteSelectStr("SELECT uprawnienia FROM db_users_dostep WHERE user_id = 5 And tablica = 'for_rejestry_wpr'", "").Split(',').Where(p => p.StartsWith("7") || p.StartsWith("8")));
+            Okna.Obsluz(() => { using (dlgWlasUser dlg = new dlgWlasUser(5)) dlg.ShowDialog(); },
+                okno =>
+                {
+                    TabControl zakladki = Okna.Pole<TabControl>(okno, "tabDostep");
+                    ListView rejestry = Okna.Pole<ListView>(okno, "lstWprowadzanie");
+                    Action<string> wszystkie = pole => { CheckBox cb = Okna.Pole<CheckBox>(okno, pole); cb.Checked = true; Okna.Wywolaj(okno, pole + "_MouseUp", cb, null); };
+                    Action<string> r8 = polecenie => { foreach (ListViewItem r in rejestry.Items) r.Selected = r.Text == "R8"; Okna.Wywolaj(okno, polecenie, null, EventArgs.Empty); };
+                    foreach (ListViewItem r in rejestry.Items)
+                        r.Checked = true;
+                    wszystkie("cbWprowObce"); r8("ToolStripMenuItemEdycja_Click"); Okna.Wywolaj(okno, "Zapisz", 5);
+                    Assert.Equal("7o", poziomy());
+                    wszystkie("cbWprowWlasne"); r8("menuWprowObce_Click"); Okna.Wywolaj(okno, "Zapisz", 5);
+                    Assert.Equal("7u,8o", poziomy());
+                    wszystkie("cbWprowObce"); r8("menuWprowWlasne_Click"); Okna.Wywolaj(okno, "Zapisz", 5);
+                    Assert.Equal("7o,8u", poziomy());
+
+                    zakladki.SelectedTab = Okna.Pole<TabPage>(okno, "tabWstrej");
+                    Okna.Pole<ListView>(okno, "lstDokumenty").FindItemWithText("Wniosek").Checked = true;
+                    zakladki.SelectedTab = Okna.Pole<TabPage>(okno, "tabWprowadzanie");
+                    zakladki.SelectedTab = Okna.Pole<TabPage>(okno, "tabWstrej");
+                    Okna.Pole<TextBox>(okno, "txtnazwa").Text = "Anna Nowak";
+                    Okna.Pole<TextBox>(okno, "txthaslo2").Text = "Inne";
+                    Okna.Pole<Button>(okno, "butZapisz").PerformClick();
+                    Assert.Equal("Anna Lis", FunBaza.ExecuteSelectStr("SELECT nazwa FROM db_users WHERE user_id = 5", ""));
+                    Okna.Pole<TextBox>(okno, "txthaslo2").Text = "Tajne'1";
+                    Okna.Pole<Button>(okno, "butZapisz").PerformClick();
+                });
+            Assert.Equal(new[] { "Błędne hasło. Wprowadź dwukrotnie takie samo hasło." }, Okna.Komunikaty);
+            Assert.Equal("7", FunBaza.ExecuteSelectStr("SELECT dostep FROM db_users_dostep WHERE user_id = 5 And tablica = 'slo_dokumenty'", ""));
         }
 
         [Fact]
