@@ -147,7 +147,7 @@ namespace DMSForms
 
                     do
                     {
-                        if (start_kol < akt_grid.Columns.Count)
+                        if (start_kol < akt_grid.Columns.Count - 1)
                         {
                             start_kol++;
                         }
@@ -267,8 +267,9 @@ namespace DMSForms
 
             if (znaleziony == true)
             {
-                // After a hit, the next click continues below it instead of restarting.
-                this.cbPoczatek.Checked = false;
+                // After a hit, the next click continues below it; after a hit on the last row it
+                // restarts from the top.
+                this.cbPoczatek.Checked = wiersz_p == akt_grid.Rows.Count;
             }
 
         }

@@ -197,11 +197,19 @@ namespace DMSForms.Tests
             Okna.Pole<TextBox>(znajdz, "txtSzukaj").Text = "umowa";
             Okna.Pole<Button>(znajdz, "butSzukaj").PerformClick();
             Assert.Equal("2|", grid.SelectedRows[0].Index + "|" + Okna.Pole<Label>(znajdz, "labWynik").Text);
+            Okna.Pole<TextBox>(znajdz, "txtSzukaj").Text = "a";
+            Okna.Pole<Button>(znajdz, "butSzukaj").PerformClick();
+            Assert.Equal(0, grid.SelectedRows[0].Index);
             Okna.Pole<CheckBox>(znajdz, "cbWszystkie").Checked = true;
             Okna.Pole<CheckBox>(znajdz, "cbPoczatek").Checked = true;
             Okna.Pole<TextBox>(znajdz, "txtSzukaj").Text = "a";
             Okna.Pole<Button>(znajdz, "butSzukaj").PerformClick();
             Assert.Equal("0,2|", string.Join(",", grid.SelectedRows.Cast<DataGridViewRow>().Select(w => w.Index).OrderBy(i => i)) + "|" + Okna.Pole<Label>(znajdz, "labWynik").Text);
+
+            // Ukryty wiersz startowy: szukanie kończy się bez wyjątku.
+            grid.Rows[0].Visible = false;
+            Okna.Pole<CheckBox>(znajdz, "cbPoczatek").Checked = true;
+            Okna.Pole<Button>(znajdz, "butSzukaj").PerformClick();
             karta.Close();
         }
 
